@@ -1,0 +1,9 @@
+using Ralsatra.ApplicationFramework.Foundation.AsyncServices;
+
+namespace RGAMBackupTool.Events
+{
+    /// <summary>
+    /// Represents the DBService Tool progress event.
+    /// </summary>
+    public class DBServiceToolExecutionProgressEvent : AsyncServiceProgressEvent<DBServiceToolExecutionProgressArgs> { }
+}

@@ -1,0 +1,9 @@
+using Ralsatra.ApplicationFramework.Foundation.AsyncServices;
+
+namespace RGAMBackupTool.Events
+{
+    /// <summary>
+    /// This event is raised when the execution completes.
+    /// </summary>
+    public class RestoreProcessCompletedEvent : AsyncServiceCompletedEvent<RestoreProcessCompletedArgs> { }
+}
