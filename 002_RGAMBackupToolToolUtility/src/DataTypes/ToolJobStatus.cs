@@ -1,8 +1,9 @@
 using Qiagen.ApplicationFramework.Internationalization;
-using RGAMBackupTool.ToolUtility.Resources;
 
 namespace RGAMBackupTool.ToolUtility.DataTypes
 {
+    using RGAMBackupTool.ToolUtility.Resources;
+
     /// <summary>
     /// State of a tool job; each member's display text is looked up in Messages by the key in its
     /// attribute.

@@ -352,97 +352,97 @@ namespace RGAMBackupTool.ToolUtility.Resources {
         [global::System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.ralsatra.example/RGAMBackupTool.ToolUtility.ResourcesLogMessagesMessage" +
             "Keys")]
         public class MessageKeys {
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _Application_Closed;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _Application_Closed;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _Backup_StartedForTaskId;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _Backup_StartedForTaskId;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _BackupConfiguration_CreateConfigurationFile;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _BackupConfiguration_CreateConfigurationFile;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _BackupConfiguration_UpdateConfigurationFile;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _BackupConfiguration_UpdateConfigurationFile;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _BackupHistory_CreateHistoryXmlFile;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _BackupHistory_CreateHistoryXmlFile;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _BackupHistory_UpdateHistoryXmlFile;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _BackupHistory_UpdateHistoryXmlFile;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _Notification_BackupJobStatus;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _Notification_BackupJobStatus;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _Notification_BackupJobStatusRunFailed;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _Notification_BackupJobStatusRunFailed;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _Notification_ExitOption;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _Notification_ExitOption;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _Notification_RestoreJobStatus;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _Notification_RestoreJobStatus;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _Notification_RestoreJobStatusRunFailed;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _Notification_RestoreJobStatusRunFailed;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _Notification_RestoreJobStatusSuccessful;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _Notification_RestoreJobStatusSuccessful;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _NotificationTool_AbortAllRunningThreads;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _NotificationTool_AbortAllRunningThreads;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _NotificationTool_ClientConnected;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _NotificationTool_ClientConnected;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _NotificationTool_ClientConnectionClosed;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _NotificationTool_ClientConnectionClosed;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _NotificationTool_ConfigurationTool;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _NotificationTool_ConfigurationTool;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _NotificationTool_ConfigurationToolNotExists;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _NotificationTool_ConfigurationToolNotExists;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _NotificationTool_DetailedMessage;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _NotificationTool_DetailedMessage;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _NotificationTool_DisconnectPipe;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _NotificationTool_DisconnectPipe;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _NotificationTool_NewThreadStarted;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _NotificationTool_NewThreadStarted;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _NotificationTool_NoClientConnection;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _NotificationTool_NoClientConnection;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _NotificationTool_RecievedMessages;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _NotificationTool_RecievedMessages;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _NotificationTool_StopDone;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _NotificationTool_StopDone;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _NotificationTool_ThreadAborted;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _NotificationTool_ThreadAborted;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _NotificationTool_ThreadAbortedClosePipe;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _NotificationTool_ThreadAbortedClosePipe;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _NotificationTool_ThreadStopped;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _NotificationTool_ThreadStopped;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _NotificationTool_UnexpectedMessageType;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _NotificationTool_UnexpectedMessageType;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _NotificationTool_WaitingForClients;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _NotificationTool_WaitingForClients;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _NotificationTool_WaitingForMessages;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _NotificationTool_WaitingForMessages;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _Parameter_ModeSelected;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _Parameter_ModeSelected;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _Restore_StartedForTaskId;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _Restore_StartedForTaskId;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _ReturnsFalse;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _ReturnsFalse;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _SQL_DatabaseFoundOnServer;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _SQL_DatabaseFoundOnServer;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _SQL_ServerInstanceIsLocal;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _SQL_ServerInstanceIsLocal;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _SQL_ServerVersionIsCompatible;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _SQL_ServerVersionIsCompatible;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _SQL_UserIsAllowedToRestore;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _SQL_UserIsAllowedToRestore;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _XmlHelper_CouldNotFindFile;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _XmlHelper_CouldNotFindFile;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _XmlHelper_NewSignatureApplied;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _XmlHelper_NewSignatureApplied;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _XmlHelper_SignatureCouldNotBeRead;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _XmlHelper_SignatureCouldNotBeRead;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _XmlHelper_SignatureInvalid;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _XmlHelper_SignatureInvalid;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _ZipHelper_DeleteOldZipFile;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _ZipHelper_DeleteOldZipFile;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _ZipHelper_TooManyZipFiles;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _ZipHelper_TooManyZipFiles;
             
-            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _ZipHelper_ZipFileSaved;
+            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey _ZipHelper_ZipFileSaved;
             
             /// <summary>
             ///   Returns the MessageKey instance for message
             ///    &apos;Application_Closed&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Application_Closed {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Application_Closed {
                 get {
                     return _Application_Closed;
                 }
@@ -452,7 +452,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;Backup_StartedForTaskId&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Backup_StartedForTaskId {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Backup_StartedForTaskId {
                 get {
                     return _Backup_StartedForTaskId;
                 }
@@ -462,7 +462,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;BackupConfiguration_CreateConfigurationFile&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey BackupConfiguration_CreateConfigurationFile {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey BackupConfiguration_CreateConfigurationFile {
                 get {
                     return _BackupConfiguration_CreateConfigurationFile;
                 }
@@ -472,7 +472,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;BackupConfiguration_UpdateConfigurationFile&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey BackupConfiguration_UpdateConfigurationFile {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey BackupConfiguration_UpdateConfigurationFile {
                 get {
                     return _BackupConfiguration_UpdateConfigurationFile;
                 }
@@ -482,7 +482,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;BackupHistory_CreateHistoryXmlFile&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey BackupHistory_CreateHistoryXmlFile {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey BackupHistory_CreateHistoryXmlFile {
                 get {
                     return _BackupHistory_CreateHistoryXmlFile;
                 }
@@ -492,7 +492,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;BackupHistory_UpdateHistoryXmlFile&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey BackupHistory_UpdateHistoryXmlFile {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey BackupHistory_UpdateHistoryXmlFile {
                 get {
                     return _BackupHistory_UpdateHistoryXmlFile;
                 }
@@ -502,7 +502,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;Notification_BackupJobStatus&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Notification_BackupJobStatus {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Notification_BackupJobStatus {
                 get {
                     return _Notification_BackupJobStatus;
                 }
@@ -512,7 +512,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;Notification_BackupJobStatusRunFailed&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Notification_BackupJobStatusRunFailed {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Notification_BackupJobStatusRunFailed {
                 get {
                     return _Notification_BackupJobStatusRunFailed;
                 }
@@ -522,7 +522,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;Notification_ExitOption&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Notification_ExitOption {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Notification_ExitOption {
                 get {
                     return _Notification_ExitOption;
                 }
@@ -532,7 +532,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;Notification_RestoreJobStatus&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Notification_RestoreJobStatus {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Notification_RestoreJobStatus {
                 get {
                     return _Notification_RestoreJobStatus;
                 }
@@ -542,7 +542,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;Notification_RestoreJobStatusRunFailed&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Notification_RestoreJobStatusRunFailed {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Notification_RestoreJobStatusRunFailed {
                 get {
                     return _Notification_RestoreJobStatusRunFailed;
                 }
@@ -552,7 +552,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;Notification_RestoreJobStatusSuccessful&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Notification_RestoreJobStatusSuccessful {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Notification_RestoreJobStatusSuccessful {
                 get {
                     return _Notification_RestoreJobStatusSuccessful;
                 }
@@ -562,7 +562,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;NotificationTool_AbortAllRunningThreads&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey NotificationTool_AbortAllRunningThreads {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey NotificationTool_AbortAllRunningThreads {
                 get {
                     return _NotificationTool_AbortAllRunningThreads;
                 }
@@ -572,7 +572,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;NotificationTool_ClientConnected&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey NotificationTool_ClientConnected {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey NotificationTool_ClientConnected {
                 get {
                     return _NotificationTool_ClientConnected;
                 }
@@ -582,7 +582,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;NotificationTool_ClientConnectionClosed&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey NotificationTool_ClientConnectionClosed {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey NotificationTool_ClientConnectionClosed {
                 get {
                     return _NotificationTool_ClientConnectionClosed;
                 }
@@ -592,7 +592,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;NotificationTool_ConfigurationTool&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey NotificationTool_ConfigurationTool {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey NotificationTool_ConfigurationTool {
                 get {
                     return _NotificationTool_ConfigurationTool;
                 }
@@ -602,7 +602,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;NotificationTool_ConfigurationToolNotExists&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey NotificationTool_ConfigurationToolNotExists {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey NotificationTool_ConfigurationToolNotExists {
                 get {
                     return _NotificationTool_ConfigurationToolNotExists;
                 }
@@ -612,7 +612,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;NotificationTool_DetailedMessage&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey NotificationTool_DetailedMessage {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey NotificationTool_DetailedMessage {
                 get {
                     return _NotificationTool_DetailedMessage;
                 }
@@ -622,7 +622,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;NotificationTool_DisconnectPipe&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey NotificationTool_DisconnectPipe {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey NotificationTool_DisconnectPipe {
                 get {
                     return _NotificationTool_DisconnectPipe;
                 }
@@ -632,7 +632,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;NotificationTool_NewThreadStarted&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey NotificationTool_NewThreadStarted {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey NotificationTool_NewThreadStarted {
                 get {
                     return _NotificationTool_NewThreadStarted;
                 }
@@ -642,7 +642,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;NotificationTool_NoClientConnection&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey NotificationTool_NoClientConnection {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey NotificationTool_NoClientConnection {
                 get {
                     return _NotificationTool_NoClientConnection;
                 }
@@ -652,7 +652,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;NotificationTool_RecievedMessages&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey NotificationTool_RecievedMessages {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey NotificationTool_RecievedMessages {
                 get {
                     return _NotificationTool_RecievedMessages;
                 }
@@ -662,7 +662,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;NotificationTool_StopDone&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey NotificationTool_StopDone {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey NotificationTool_StopDone {
                 get {
                     return _NotificationTool_StopDone;
                 }
@@ -672,7 +672,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;NotificationTool_ThreadAborted&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey NotificationTool_ThreadAborted {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey NotificationTool_ThreadAborted {
                 get {
                     return _NotificationTool_ThreadAborted;
                 }
@@ -682,7 +682,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;NotificationTool_ThreadAbortedClosePipe&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey NotificationTool_ThreadAbortedClosePipe {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey NotificationTool_ThreadAbortedClosePipe {
                 get {
                     return _NotificationTool_ThreadAbortedClosePipe;
                 }
@@ -692,7 +692,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;NotificationTool_ThreadStopped&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey NotificationTool_ThreadStopped {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey NotificationTool_ThreadStopped {
                 get {
                     return _NotificationTool_ThreadStopped;
                 }
@@ -702,7 +702,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;NotificationTool_UnexpectedMessageType&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey NotificationTool_UnexpectedMessageType {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey NotificationTool_UnexpectedMessageType {
                 get {
                     return _NotificationTool_UnexpectedMessageType;
                 }
@@ -712,7 +712,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;NotificationTool_WaitingForClients&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey NotificationTool_WaitingForClients {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey NotificationTool_WaitingForClients {
                 get {
                     return _NotificationTool_WaitingForClients;
                 }
@@ -722,7 +722,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;NotificationTool_WaitingForMessages&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey NotificationTool_WaitingForMessages {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey NotificationTool_WaitingForMessages {
                 get {
                     return _NotificationTool_WaitingForMessages;
                 }
@@ -732,7 +732,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;Parameter_ModeSelected&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Parameter_ModeSelected {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Parameter_ModeSelected {
                 get {
                     return _Parameter_ModeSelected;
                 }
@@ -742,7 +742,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;Restore_StartedForTaskId&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Restore_StartedForTaskId {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Restore_StartedForTaskId {
                 get {
                     return _Restore_StartedForTaskId;
                 }
@@ -752,7 +752,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;ReturnsFalse&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey ReturnsFalse {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey ReturnsFalse {
                 get {
                     return _ReturnsFalse;
                 }
@@ -762,7 +762,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;SQL_DatabaseFoundOnServer&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey SQL_DatabaseFoundOnServer {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey SQL_DatabaseFoundOnServer {
                 get {
                     return _SQL_DatabaseFoundOnServer;
                 }
@@ -772,7 +772,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;SQL_ServerInstanceIsLocal&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey SQL_ServerInstanceIsLocal {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey SQL_ServerInstanceIsLocal {
                 get {
                     return _SQL_ServerInstanceIsLocal;
                 }
@@ -782,7 +782,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;SQL_ServerVersionIsCompatible&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey SQL_ServerVersionIsCompatible {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey SQL_ServerVersionIsCompatible {
                 get {
                     return _SQL_ServerVersionIsCompatible;
                 }
@@ -792,7 +792,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;SQL_UserIsAllowedToRestore&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey SQL_UserIsAllowedToRestore {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey SQL_UserIsAllowedToRestore {
                 get {
                     return _SQL_UserIsAllowedToRestore;
                 }
@@ -802,7 +802,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;XmlHelper_CouldNotFindFile&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey XmlHelper_CouldNotFindFile {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey XmlHelper_CouldNotFindFile {
                 get {
                     return _XmlHelper_CouldNotFindFile;
                 }
@@ -812,7 +812,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;XmlHelper_NewSignatureApplied&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey XmlHelper_NewSignatureApplied {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey XmlHelper_NewSignatureApplied {
                 get {
                     return _XmlHelper_NewSignatureApplied;
                 }
@@ -822,7 +822,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;XmlHelper_SignatureCouldNotBeRead&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey XmlHelper_SignatureCouldNotBeRead {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey XmlHelper_SignatureCouldNotBeRead {
                 get {
                     return _XmlHelper_SignatureCouldNotBeRead;
                 }
@@ -832,7 +832,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;XmlHelper_SignatureInvalid&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey XmlHelper_SignatureInvalid {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey XmlHelper_SignatureInvalid {
                 get {
                     return _XmlHelper_SignatureInvalid;
                 }
@@ -842,7 +842,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;ZipHelper_DeleteOldZipFile&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey ZipHelper_DeleteOldZipFile {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey ZipHelper_DeleteOldZipFile {
                 get {
                     return _ZipHelper_DeleteOldZipFile;
                 }
@@ -852,7 +852,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;ZipHelper_TooManyZipFiles&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey ZipHelper_TooManyZipFiles {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey ZipHelper_TooManyZipFiles {
                 get {
                     return _ZipHelper_TooManyZipFiles;
                 }
@@ -862,7 +862,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             ///   Returns the MessageKey instance for message
             ///    &apos;ZipHelper_ZipFileSaved&apos;
             /// </summary>
-            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey ZipHelper_ZipFileSaved {
+            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey ZipHelper_ZipFileSaved {
                 get {
                     return _ZipHelper_ZipFileSaved;
                 }
@@ -872,49 +872,49 @@ namespace RGAMBackupTool.ToolUtility.Resources {
             }
             
             static MessageKeys() {
-                _Application_Closed = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.Application_Closed, 2460000);
-                _Backup_StartedForTaskId = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.Backup_StartedForTaskId, 2460001);
-                _BackupConfiguration_CreateConfigurationFile = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.BackupConfiguration_CreateConfigurationFile, 2460043);
-                _BackupConfiguration_UpdateConfigurationFile = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.BackupConfiguration_UpdateConfigurationFile, 2460044);
-                _BackupHistory_CreateHistoryXmlFile = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.BackupHistory_CreateHistoryXmlFile, 2460041);
-                _BackupHistory_UpdateHistoryXmlFile = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.BackupHistory_UpdateHistoryXmlFile, 2460042);
-                _Notification_BackupJobStatus = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.Notification_BackupJobStatus, 2460002);
-                _Notification_BackupJobStatusRunFailed = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.Notification_BackupJobStatusRunFailed, 2460003);
-                _Notification_ExitOption = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.Notification_ExitOption, 2460004);
-                _Notification_RestoreJobStatus = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.Notification_RestoreJobStatus, 2460005);
-                _Notification_RestoreJobStatusRunFailed = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.Notification_RestoreJobStatusRunFailed, 2460006);
-                _Notification_RestoreJobStatusSuccessful = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.Notification_RestoreJobStatusSuccessful, 2460007);
-                _NotificationTool_AbortAllRunningThreads = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_AbortAllRunningThreads, 2460018);
-                _NotificationTool_ClientConnected = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_ClientConnected, 2460022);
-                _NotificationTool_ClientConnectionClosed = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_ClientConnectionClosed, 2460026);
-                _NotificationTool_ConfigurationTool = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_ConfigurationTool, 2460031);
-                _NotificationTool_ConfigurationToolNotExists = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_ConfigurationToolNotExists, 2460030);
-                _NotificationTool_DetailedMessage = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_DetailedMessage, 2460032);
-                _NotificationTool_DisconnectPipe = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_DisconnectPipe, 2460029);
-                _NotificationTool_NewThreadStarted = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_NewThreadStarted, 2460016);
-                _NotificationTool_NoClientConnection = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_NoClientConnection, 2460021);
-                _NotificationTool_RecievedMessages = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_RecievedMessages, 2460024);
-                _NotificationTool_StopDone = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_StopDone, 2460019);
-                _NotificationTool_ThreadAborted = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_ThreadAborted, 2460027);
-                _NotificationTool_ThreadAbortedClosePipe = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_ThreadAbortedClosePipe, 2460028);
-                _NotificationTool_ThreadStopped = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_ThreadStopped, 2460017);
-                _NotificationTool_UnexpectedMessageType = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_UnexpectedMessageType, 2460025);
-                _NotificationTool_WaitingForClients = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_WaitingForClients, 2460020);
-                _NotificationTool_WaitingForMessages = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_WaitingForMessages, 2460023);
-                _Parameter_ModeSelected = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.Parameter_ModeSelected, 2460008);
-                _Restore_StartedForTaskId = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.Restore_StartedForTaskId, 2460009);
-                _ReturnsFalse = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ReturnsFalse, 2460010);
-                _SQL_DatabaseFoundOnServer = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.SQL_DatabaseFoundOnServer, 2460011);
-                _SQL_ServerInstanceIsLocal = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.SQL_ServerInstanceIsLocal, 2460012);
-                _SQL_ServerVersionIsCompatible = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.SQL_ServerVersionIsCompatible, 2460013);
-                _SQL_UserIsAllowedToRestore = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.SQL_UserIsAllowedToRestore, 2460014);
-                _XmlHelper_CouldNotFindFile = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.XmlHelper_CouldNotFindFile, 2460036);
-                _XmlHelper_NewSignatureApplied = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.XmlHelper_NewSignatureApplied, 2460033);
-                _XmlHelper_SignatureCouldNotBeRead = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.XmlHelper_SignatureCouldNotBeRead, 2460034);
-                _XmlHelper_SignatureInvalid = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.XmlHelper_SignatureInvalid, 2460035);
-                _ZipHelper_DeleteOldZipFile = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ZipHelper_DeleteOldZipFile, 2460039);
-                _ZipHelper_TooManyZipFiles = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ZipHelper_TooManyZipFiles, 2460037);
-                _ZipHelper_ZipFileSaved = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ZipHelper_ZipFileSaved, 2460040);
+                _Application_Closed = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.Application_Closed, 2460000);
+                _Backup_StartedForTaskId = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.Backup_StartedForTaskId, 2460001);
+                _BackupConfiguration_CreateConfigurationFile = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.BackupConfiguration_CreateConfigurationFile, 2460043);
+                _BackupConfiguration_UpdateConfigurationFile = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.BackupConfiguration_UpdateConfigurationFile, 2460044);
+                _BackupHistory_CreateHistoryXmlFile = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.BackupHistory_CreateHistoryXmlFile, 2460041);
+                _BackupHistory_UpdateHistoryXmlFile = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.BackupHistory_UpdateHistoryXmlFile, 2460042);
+                _Notification_BackupJobStatus = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.Notification_BackupJobStatus, 2460002);
+                _Notification_BackupJobStatusRunFailed = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.Notification_BackupJobStatusRunFailed, 2460003);
+                _Notification_ExitOption = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.Notification_ExitOption, 2460004);
+                _Notification_RestoreJobStatus = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.Notification_RestoreJobStatus, 2460005);
+                _Notification_RestoreJobStatusRunFailed = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.Notification_RestoreJobStatusRunFailed, 2460006);
+                _Notification_RestoreJobStatusSuccessful = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.Notification_RestoreJobStatusSuccessful, 2460007);
+                _NotificationTool_AbortAllRunningThreads = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_AbortAllRunningThreads, 2460018);
+                _NotificationTool_ClientConnected = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_ClientConnected, 2460022);
+                _NotificationTool_ClientConnectionClosed = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_ClientConnectionClosed, 2460026);
+                _NotificationTool_ConfigurationTool = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_ConfigurationTool, 2460031);
+                _NotificationTool_ConfigurationToolNotExists = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_ConfigurationToolNotExists, 2460030);
+                _NotificationTool_DetailedMessage = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_DetailedMessage, 2460032);
+                _NotificationTool_DisconnectPipe = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_DisconnectPipe, 2460029);
+                _NotificationTool_NewThreadStarted = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_NewThreadStarted, 2460016);
+                _NotificationTool_NoClientConnection = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_NoClientConnection, 2460021);
+                _NotificationTool_RecievedMessages = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_RecievedMessages, 2460024);
+                _NotificationTool_StopDone = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_StopDone, 2460019);
+                _NotificationTool_ThreadAborted = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_ThreadAborted, 2460027);
+                _NotificationTool_ThreadAbortedClosePipe = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_ThreadAbortedClosePipe, 2460028);
+                _NotificationTool_ThreadStopped = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_ThreadStopped, 2460017);
+                _NotificationTool_UnexpectedMessageType = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_UnexpectedMessageType, 2460025);
+                _NotificationTool_WaitingForClients = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_WaitingForClients, 2460020);
+                _NotificationTool_WaitingForMessages = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.NotificationTool_WaitingForMessages, 2460023);
+                _Parameter_ModeSelected = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.Parameter_ModeSelected, 2460008);
+                _Restore_StartedForTaskId = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.Restore_StartedForTaskId, 2460009);
+                _ReturnsFalse = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ReturnsFalse, 2460010);
+                _SQL_DatabaseFoundOnServer = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.SQL_DatabaseFoundOnServer, 2460011);
+                _SQL_ServerInstanceIsLocal = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.SQL_ServerInstanceIsLocal, 2460012);
+                _SQL_ServerVersionIsCompatible = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.SQL_ServerVersionIsCompatible, 2460013);
+                _SQL_UserIsAllowedToRestore = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.SQL_UserIsAllowedToRestore, 2460014);
+                _XmlHelper_CouldNotFindFile = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.XmlHelper_CouldNotFindFile, 2460036);
+                _XmlHelper_NewSignatureApplied = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.XmlHelper_NewSignatureApplied, 2460033);
+                _XmlHelper_SignatureCouldNotBeRead = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.XmlHelper_SignatureCouldNotBeRead, 2460034);
+                _XmlHelper_SignatureInvalid = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.XmlHelper_SignatureInvalid, 2460035);
+                _ZipHelper_DeleteOldZipFile = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ZipHelper_DeleteOldZipFile, 2460039);
+                _ZipHelper_TooManyZipFiles = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ZipHelper_TooManyZipFiles, 2460037);
+                _ZipHelper_ZipFileSaved = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ZipHelper_ZipFileSaved, 2460040);
             }
         }
     }

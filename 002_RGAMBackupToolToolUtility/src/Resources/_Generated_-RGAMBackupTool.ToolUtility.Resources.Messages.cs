@@ -1,7 +1,7 @@
 namespace RGAMBackupTool.ToolUtility.Resources {
     using System.Diagnostics.CodeAnalysis;
 
-    using Ralsatra.ApplicationFramework.Internationalization;
+    using Qiagen.ApplicationFramework.Internationalization;
 
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.

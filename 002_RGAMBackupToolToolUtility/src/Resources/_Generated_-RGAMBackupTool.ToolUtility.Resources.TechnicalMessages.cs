@@ -2,7 +2,7 @@ namespace RGAMBackupTool.ToolUtility.Resources {
     using System.Diagnostics.CodeAnalysis;
     using System.Xml.Serialization;
 
-    using Ralsatra.ApplicationFramework.Internationalization;
+    using Qiagen.ApplicationFramework.Internationalization;
 
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.

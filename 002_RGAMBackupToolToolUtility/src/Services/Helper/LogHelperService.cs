@@ -2,7 +2,7 @@ namespace RGAMBackupTool.ToolUtility.Services.Helper
 {
     using System;
     using Microsoft.Practices.Composite.Events;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Qiagen.ApplicationFramework.Foundation.Logging;
     using Qiagen.ApplicationFramework.Foundation.Services;
     using RGAMBackupTool.ToolUtility.DataTypes;
@@ -132,7 +132,7 @@ namespace RGAMBackupTool.ToolUtility.Services.Helper
             {
                 switch (logType)
                 {
-                    case LogType.Information:
+                    case LogType.Info:
                         logger.Info(message);
                         break;
                     case LogType.Error:

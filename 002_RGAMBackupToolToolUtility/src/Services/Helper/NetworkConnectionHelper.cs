@@ -1,4 +1,6 @@
 using System;
+using System.ComponentModel;
+using System.Net;
 
 namespace RGAMBackupTool.ToolUtility.Services.Helper
 {
@@ -10,18 +12,44 @@ namespace RGAMBackupTool.ToolUtility.Services.Helper
         #region fields
 
         /// <summary>
-        /// Name passed to WNetCancelConnection2 on dispose; no code sets it, so it keeps its
-        /// default null.
+        /// Name passed to WNetCancelConnection2 on dispose; set once the connection is made.
         /// </summary>
         private readonly string _remoteUncName;
         /// <summary>
-        /// No code sets this flag, so it stays false and Dispose never cancels a connection.
+        /// Set once this instance made the connection, so Dispose cancels only its own connection.
         /// </summary>
         private readonly bool _disconnectDriveOnDispose;
 
         #endregion fields
 
         #region constructor(s)
+
+        /// <summary>
+        /// Connects the UNC share with the given credentials; throws a Win32Exception with the
+        /// error code when the connection fails.
+        /// </summary>
+        /// <param name="remoteUncName">UNC path of the share</param>
+        /// <param name="credentials">user, password and domain for the share</param>
+        public NetworkConnectionHelper(string remoteUncName, NetworkCredential credentials)
+        {
+            var netResource = new NativeMethods.NetResource
+            {
+                Scope = NativeMethods.ResourceScope.GlobalNetwork,
+                Type = NativeMethods.ResourceType.Disk,
+                Displaytype = NativeMethods.ResourceDisplaytype.Share,
+                RemoteName = remoteUncName
+            };
+            var userName = string.IsNullOrEmpty(credentials.Domain) ? credentials.UserName : credentials.Domain + @"\" + credentials.UserName;
+
+            int result = NativeMethods.WNetAddConnection2(netResource, credentials.Password, userName, 0);
+            if (result != 0)
+            {
+                throw new Win32Exception(result);
+            }
+
+            _remoteUncName = remoteUncName;
+            _disconnectDriveOnDispose = true;
+        }
 
         /// <summary>
         /// The finalizer runs only if Dispose was not called, since Dispose suppresses

@@ -74,7 +74,7 @@ namespace RGAMBackupTool.ToolUtility.Services.Helper
             {
                 if (sqlEx.Message.Contains(ERROR_MASSAGE_SERVER_NOT_FOUND))
                 {
-                    if (mode == DatabaseToolServiceMode.BackupMode)
+                    if (mode == DatabaseToolServiceMode.Backup)
                     {
                         throw new DatabaseServiceToolException(new QiagenMessage(Resources.ErrorMessages.MessageKeys.SQL_ServerInstanceIsNotLocal, serverInstance), sqlEx);
                     }

@@ -8,7 +8,7 @@ namespace RGAMBackupTool.ToolUtility.Services.Helper
     using Qiagen.ApplicationFramework.Foundation.Logging;
     using Qiagen.ApplicationFramework.Foundation.Services;
     using RGAMBackupTool.ToolUtility.Exceptions;
-    using RGAMBackupTool.ToolUtility.Resources.ErrorMessages;
+    using static RGAMBackupTool.ToolUtility.Resources.ErrorMessages;
     using System.IO;
     using System.Linq;
     using System.Security.AccessControl;
@@ -26,14 +26,14 @@ namespace RGAMBackupTool.ToolUtility.Services.Helper
 
         public const string RsaKeyString =
             "<RSAKeyValue>" +
-            "<Modulus>MODULUS_PLACEHOLDER</Modulus>" +
-            "<Exponent>EXPONENT_PLACEHOLDER</Exponent>" +
-            "<P>P_PLACEHOLDER</P>" +
-            "<Q>Q_PLACEHOLDER</Q>" +
-            "<DP>DP_PLACEHOLDER</DP>" +
-            "<DQ>DQ_PLACEHOLDER</DQ>" +
-            "<InverseQ>INVERSEQ_PLACEHOLDER</InverseQ>" +
-            "<D>D_PLACEHOLDER</D>" +
+            "<Modulus>0GjNjSzjuZAjXJC3nbrEjdoi+1+VtGAZ5Mht16QybqQucjtTT+09Gpxb/+SYwEQa91gxNEFhhMO0IrGN18rzJZdHEPUT9tUdqH09C8vG/m76Jml0sDIlFVSiPZY48vfO+4yIIIn33D6/UidNj5eD8Kr8SnqHpXFHj+xaXFIHJMH503Xxizl5TFKHP2fkEQZ324b9ZrAXT5mdwveAYjMYucJshNBtBJ4MXsMOAbW/s489gLuYiCvjJTSOkFHqs4JstnUxCShhZklb14hCQ3TceUQ6U6qbUr/wBpH6olsR+vJmT7NmzLGMumFcwH49pWFBMqXhMLqdICPdoeVU68CMhw==</Modulus>" +
+            "<Exponent>AQAB</Exponent>" +
+            "<P>+x+dMv1gX9a8fRmd6/evmkLobewOboeSyoSGkaNDooK1HXuOOEko8ssuSlLxQKe95KdINftQe2hqXCikbXpc+HeLltZnHecOdzm/OA5tPWf7cIypZyJY92Og+QiVWvwF9ivtDhFwXZxkxs3YmLRj5TkVh+LubdAAdAGv+sGXBgk=</P>" +
+            "<Q>1HTZLs/847IMMvED7h/iFuN+E7wgUFntHJ4lHI4Fwv9wD0oYAQP9fsSxYcMn+Be7MzIZY6J3/Srj+7Vbel2eMGJBZ6YiiSyMEx14pmF8nYt/ToczQpr1KA3LStlmcyXuJHgG2uof+yvmUCrz48uikW4o/auz8wENZGc4LTLKIg8=</Q>" +
+            "<DP>IFYe0O0Nlum41ccRrcv0IcIR2e22ogb1IPzVszU5xVhdaBF768WH71O4fzuU80VmT2Y3BzR4VZvJblqRacOC6z/BisfK+W/CThnyhI5fBLQ6DXEfczdaC2kZ1leDm/at8dgQK2qVdIhp9auWA3vfDSo/moLfPua02DtLZNe+0bk=</DP>" +
+            "<DQ>oL8wPB0eKGFknX6CDL+O3uaNU/05LdJ8dvSo+6vxbBK9BLR46PvN5waHd4KjUTETcK7tStd4ldLH4IDdj/4ZXF5bQkMPSl6sNSJNUQXdtY4Aargc7r4z03RsZluLCoCeaHVwKl6OiAo1Hl8BXU+L1yFUXmp1ot0e9uKqPHh7O70=</DQ>" +
+            "<InverseQ>m45Yur9hQFPtdC+w9r4EGZ49DHp6E7i60K5OdYdEYOaGr+QfjVegTGhPRZK/MNY2SU5uFMtp6MQbIJKkfTQnF5OnEZ2rZvC+VHO5M6FeTAHtWp86u3k47EJFGEn/BPvH6NihFULGVN1ljDKU86PDpynBR0vmmaPZrFV6dFl+yKE=</InverseQ>" +
+            "<D>YDnbmpD87ltWcHFjTkEDaumqmD0IfrmWixNd4CCwpnRI+7ZXn8JOocBLHCo8ux1XBBhk05dSgv3naNNpRhcvUA56oiI+XwwEfxygOJeUoDq2ZlDvr0Df7Wrf5Ca90bVIjM3Uto1tc3RHWxPJlIClS1RvW6YahnF41MOQ7ypyoO3XM7JE+Kk567hztKqxxUu9SbkfWZUYMvHNaFLJ0Iq/FHEXE1lVeqMPR/Il7qcdiorFRPFhKXDQrl/IpmoGZr0cQMAqYtIQ/oc4NRIpHW4DvHWMYifhIRrlb0/0AvuZdJHpd3nZiltVxDOzcWIp52j1twr4fK3K/ssQi0EeZ3NUiQ==</D>" +
             "</RSAKeyValue>";
 
         private readonly IXmlSignatureService m_XmlSignatureService;
