@@ -1,7 +1,11 @@
+using System;
+using System.Globalization;
+
 namespace Xceed.Wpf.Controls
 {
   public enum DateComponent
   {
+    Unknown = -1,
     Year,
     Month,
     Day,
@@ -34,5 +38,54 @@ namespace Xceed.Wpf.Controls
   {
     Never,
     OnFocus,
+  }
+
+  /// <summary>
+  /// Turns a date into the text of a date mask and back: the mask is the culture's date and time
+  /// pattern that the mask mode names, or the custom format specifier.
+  /// </summary>
+  public static class DateTimeMaskConverter
+  {
+    public static string GetFormatSpecifier( DateTimeMaskMode mode, IFormatProvider formatProvider, string customFormatSpecifier )
+    {
+      DateTimeFormatInfo info = DateTimeFormatInfo.GetInstance( formatProvider );
+      switch( mode )
+      {
+        case DateTimeMaskMode.Custom:
+          return string.IsNullOrEmpty( customFormatSpecifier ) ? info.ShortDatePattern : customFormatSpecifier;
+        case DateTimeMaskMode.ShortDateAndShortTime:
+          return info.ShortDatePattern + " " + info.ShortTimePattern;
+        case DateTimeMaskMode.ShortDateAndLongTime:
+          return info.ShortDatePattern + " " + info.LongTimePattern;
+        case DateTimeMaskMode.ShortTime:
+          return info.ShortTimePattern;
+        case DateTimeMaskMode.LongTime:
+          return info.LongTimePattern;
+        default:
+          return info.ShortDatePattern;
+      }
+    }
+
+    public static string Format( DateTime? value, string formatSpecifier, IFormatProvider formatProvider )
+    {
+      return value.HasValue ? value.Value.ToString( formatSpecifier, formatProvider ) : string.Empty;
+    }
+
+    /// <summary>
+    /// An empty text is no date; any other text must match the mask.
+    /// </summary>
+    public static bool TryParse( string text, string formatSpecifier, IFormatProvider formatProvider, out DateTime? value )
+    {
+      value = null;
+      if( string.IsNullOrWhiteSpace( text ) )
+        return true;
+
+      DateTime parsed;
+      if( !DateTime.TryParseExact( text.Trim(), formatSpecifier, formatProvider, DateTimeStyles.None, out parsed ) )
+        return false;
+
+      value = parsed;
+      return true;
+    }
   }
 }
