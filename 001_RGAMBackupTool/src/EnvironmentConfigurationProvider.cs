@@ -1,7 +1,9 @@
 namespace RGAMBackupTool
 {
     using Qiagen.ApplicationFramework.Presentation.Environments;
-    using RGAMBackupTool.Dialogs;
+    using RGAMBackupTool.Dialogs.Backup;
+    using RGAMBackupTool.Dialogs.BackupHistory;
+    using RGAMBackupTool.Dialogs.Restore;
     using RGAMBackupTool.Resources.Icons.Environments;
 
     /// <summary>
@@ -39,9 +41,8 @@ namespace RGAMBackupTool
                 // EnvironmentSelectorViewModel.StandardEnvironmentsGroup, or the selector will not
                 // show this environment.
                 backupEnvironment.GroupName = "StandardEnvironmentsGroup";
-                // All three environments share MainRegionViewModel as their view model type; only
-                // the id, label and icons differ between them.
-                backupEnvironment.ViewModelType = typeof(MainRegionViewModel);
+                // Each environment shows its own view model, the one MainModule pairs with its view.
+                backupEnvironment.ViewModelType = typeof(BackupEnvironmentViewModel);
 
                 backupEnvironment.ActiveIconUri = EnvironmentSelectorIconPaths.BackupActiveIconUri;
                 backupEnvironment.EnabledIconUri = EnvironmentSelectorIconPaths.BackupEnabledIconUri;
@@ -58,7 +59,7 @@ namespace RGAMBackupTool
             {
                 restoreEnvironment.DisplayName = Resources.Labels.EnvironmentSelctor_Restore_Label;
                 restoreEnvironment.GroupName = "StandardEnvironmentsGroup";
-                restoreEnvironment.ViewModelType = typeof(MainRegionViewModel);
+                restoreEnvironment.ViewModelType = typeof(RestoreEnvironmentViewModel);
 
                 restoreEnvironment.ActiveIconUri = EnvironmentSelectorIconPaths.RestoreActiveIconUri;
                 restoreEnvironment.EnabledIconUri = EnvironmentSelectorIconPaths.RestoreEnabledIconUri;
@@ -73,7 +74,7 @@ namespace RGAMBackupTool
             {
                 backupHistoryEnvironment.DisplayName = Resources.Labels.EnvironmentSelector_BackupHistory_Label;
                 backupHistoryEnvironment.GroupName = "StandardEnvironmentsGroup";
-                backupHistoryEnvironment.ViewModelType = typeof(MainRegionViewModel);
+                backupHistoryEnvironment.ViewModelType = typeof(BackupHistoryEnvironmentViewModel);
 
                 backupHistoryEnvironment.ActiveIconUri = EnvironmentSelectorIconPaths.BackupHistoryActiveIconUri;
                 backupHistoryEnvironment.EnabledIconUri = EnvironmentSelectorIconPaths.BackupHistoryEnabledIconUri;

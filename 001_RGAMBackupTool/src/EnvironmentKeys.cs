@@ -1,4 +1,3 @@
-using Qiagen.ApplicationFramework.Presentation.Containers;
 using Qiagen.ApplicationFramework.Foundation.AsyncServices;
 using System;
 

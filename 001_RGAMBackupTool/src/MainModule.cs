@@ -1,5 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
-using Ralsatra.ApplicationFramework.Foundation.CustomAttributes;
+using Qiagen.ApplicationFramework.Foundation.CustomAttributes;
 using RGAMBackupTool.Dialogs;
 using RGAMBackupTool.Dialogs.AboutDialog;
 using RGAMBackupTool.Dialogs.BackupHistory;
@@ -12,22 +12,23 @@ using RGAMBackupTool.Services.Helper;
 using RGAMBackupTool.ToolUtility.ObjectModel;
 using RGAMBackupTool.ToolUtility.Services.Helper;
 using Microsoft.Practices.Composite.Modularity;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using Ralsatra.GalteLin.Services;
-using Ralsatra.ApplicationFramework.Presentation.Utility;
+using Qiagen.ApplicationFramework.Presentation.Utility;
 using Microsoft.Win32.TaskScheduler;
-using Ralsatra.ApplicationFramework.Presentation.Dialogs;
-using Ralsatra.ApplicationFramework.TestSupport.Mocks;
+using Qiagen.ApplicationFramework.Presentation.Dialogs;
+using Qiagen.ApplicationFramework.TestSupport.Mocks;
 using Ralsatra.GalteLin.Security;
-using Ralsatra.ApplicationFramework.Foundation.AuditTrailLogging;
-using Ralsatra.ApplicationFramework.Foundation.Data;
+using Qiagen.ApplicationFramework.Foundation.AuditTrailLogging;
+using Qiagen.ApplicationFramework.Foundation.Data;
 
 namespace RGAMBackupTool
 {
     /// <summary>
     /// Responsible for registering all components
     /// </summary>
-    [RalsatraExcludeFromCodeCoverage("It does not make sense to cover the module initialization via unit tests since it is only registers the components to be used.",
+    [QiagenExcludeFromCodeCoverage("It does not make sense to cover the module initialization via unit tests since it is only registers the components to be used.",
         ApprovedBy = "jdoe", ApprovedOn = "2016-05-19")]
     [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling",
         Justification = "RB: This is fine for a method that simply registers classes with the container.")]

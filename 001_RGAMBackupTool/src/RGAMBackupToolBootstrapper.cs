@@ -3,7 +3,7 @@ namespace RGAMBackupTool
     using System.Windows;
     using Microsoft.Practices.Composite.Modularity;
     using Microsoft.Practices.Composite.Regions;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Qiagen.ApplicationFramework.Foundation.CustomAttributes;
     using Qiagen.ApplicationFramework.Presentation.MVVM;
     using RGAMBackupTool.Dialogs;
@@ -85,7 +85,7 @@ namespace RGAMBackupTool
             var regionManager = Container.Resolve<IRegionManager>();
 
             this.mainRegionViewModel = Container.Resolve<IMainRegionViewModel>();
-            this.mainRegionViewModel.Prepare(regionManager, Errors_Messages.RGAMBackupTool_Title, false);
+            this.mainRegionViewModel.Prepare(regionManager, Resources.Labels.RGAMBackupTool_Title, false);
             this.mainRegionViewModel.Activate();
         }
 
@@ -109,7 +109,7 @@ namespace RGAMBackupTool
             var catalog = new ConfigurationModuleCatalog();
             // MainModule is added in code on top of whatever the configuration file lists, so it
             // is loaded even when the configuration file does not list it.
-            catalog.AddModule(typeof(Main.MainModule));
+            catalog.AddModule(typeof(MainModule));
 
             return catalog;
         }

@@ -2,7 +2,7 @@ namespace RGAMBackupTool
 {
     using System.Diagnostics.CodeAnalysis;
     using System.Windows;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Qiagen.ApplicationFramework.Foundation.CustomAttributes;
     using Qiagen.ApplicationFramework.Presentation.MVVM;
 

@@ -4,7 +4,7 @@ namespace RGAMBackupTool.Dialogs
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;
     using System.Linq;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Qiagen.ApplicationFramework.Foundation.CustomAttributes;
     using Qiagen.ApplicationFramework.Presentation.Environments;
 

@@ -2,7 +2,7 @@ namespace RGAMBackupTool.Dialogs
 {
     using System.Diagnostics.CodeAnalysis;
     using Microsoft.Practices.Composite.Regions;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Qiagen.ApplicationFramework.Presentation.MVVM;
 
     /// <summary>

@@ -1,10 +1,10 @@
 using System.Diagnostics.CodeAnalysis;
-using Ralsatra.ApplicationFramework.Foundation.CustomAttributes;
-using Ralsatra.ApplicationFramework.Presentation.Commands;
-using Ralsatra.ApplicationFramework.Presentation.MVVM;
+using Qiagen.ApplicationFramework.Foundation.CustomAttributes;
+using Qiagen.ApplicationFramework.Presentation.Commands;
+using Qiagen.ApplicationFramework.Presentation.MVVM;
 using RGAMBackupTool.Dialogs.AboutDialog;
 using RGAMBackupTool.Resources;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace RGAMBackupTool.Dialogs
 {
@@ -21,7 +21,7 @@ namespace RGAMBackupTool.Dialogs
         /// Backing field for ShowAboutDialog; it is only set by CreateLocalCommands when the view
         /// model is constructed.
         /// </summary>
-        RalsatraCommand showAboutDialog;
+        QiagenCommand showAboutDialog;
 
         #endregion
 
@@ -47,7 +47,7 @@ namespace RGAMBackupTool.Dialogs
 
         private void CreateLocalCommands()
         {
-            ShowAboutDialog = new RalsatraCommand(
+            ShowAboutDialog = new QiagenCommand(
                    viewModel: this,
                    execute: OnShowAboutDialogCommandExecute,
                    canExecute: OnShowAboutDialogCommandCanExecute);
@@ -78,14 +78,14 @@ namespace RGAMBackupTool.Dialogs
         /// <summary>
         /// Gets the <see cref="IApplicationCommands"/> implementation.
         /// </summary>
-        [RalsatraExcludeFromCodeCoverage("Excluded becaus IApplicationCommand from QFW can not be resolved in unit test.",
+        [QiagenExcludeFromCodeCoverage("Excluded becaus IApplicationCommand from QFW can not be resolved in unit test.",
             ApprovedBy = "jdoe", ApprovedOn = "2016-09-02")]
         public IApplicationCommands Commands { get { return Container.Resolve<IApplicationCommands>(); } }
 
         /// <summary>
         /// Gets or sets the ShowAboutDialog command.
         /// </summary>
-        public RalsatraCommand ShowAboutDialog { get { return this.showAboutDialog; } set { this.showAboutDialog = value; } }
+        public QiagenCommand ShowAboutDialog { get { return this.showAboutDialog; } set { this.showAboutDialog = value; } }
 
         #endregion
     }

@@ -3,8 +3,8 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
-using Ralsatra.ApplicationFramework.Foundation.CustomAttributes;
-using Ralsatra.ApplicationFramework.Presentation.MVVM;
+using Qiagen.ApplicationFramework.Foundation.CustomAttributes;
+using Qiagen.ApplicationFramework.Presentation.MVVM;
 
 namespace RGAMBackupTool.Dialogs
 {
@@ -18,7 +18,7 @@ namespace RGAMBackupTool.Dialogs
         /// <summary>
         /// Initializes a new instance of the <see cref="StatusBarView"/> class.
         /// </summary>
-        [RalsatraExcludeFromCodeCoverage("It does not make sense to cover the view creation via unit tests since it is without any business logic.",
+        [QiagenExcludeFromCodeCoverage("It does not make sense to cover the view creation via unit tests since it is without any business logic.",
             ApprovedBy = "jdoe", ApprovedOn = "2016-09-02")]
         public StatusBarView()
         {

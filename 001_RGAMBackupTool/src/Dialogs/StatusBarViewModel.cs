@@ -1,11 +1,11 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
-using Ralsatra.ApplicationFramework.Foundation.CustomAttributes;
+using Qiagen.ApplicationFramework.Foundation.CustomAttributes;
 using RGAMBackupTool.Resources;
-using Microsoft.Practices.Unity;
-using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Ralsatra.ApplicationFramework.Internationalization;
+using Unity;
+using Qiagen.ApplicationFramework.Presentation.MVVM;
+using Qiagen.ApplicationFramework.Internationalization;
 
 namespace RGAMBackupTool.Dialogs
 {

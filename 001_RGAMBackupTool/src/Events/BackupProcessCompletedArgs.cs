@@ -1,5 +1,5 @@
-using Ralsatra.ApplicationFramework.Foundation.AsyncServices;
-using Ralsatra.ApplicationFramework.Foundation.Exceptions;
+using Qiagen.ApplicationFramework.Foundation.AsyncServices;
+using Qiagen.ApplicationFramework.Foundation.Exceptions;
 using Exception = System.Exception;
 
 namespace RGAMBackupTool.Events
@@ -17,11 +17,11 @@ namespace RGAMBackupTool.Events
         /// <summary>
         /// Creates a new instance of BackupProcessCompletedArgs.
         /// </summary>
-        /// <param name="error">Indicates if an error occurred, if so then a RalsatraException is passed on.</param>
+        /// <param name="error">Indicates if an error occurred, if so then a QiagenException is passed on.</param>
         /// <param name="canceled">Indicates if the execution was canceled, if so then set the "Canceled" property to true.</param>
         /// <param name="handle">The handle to uniquely identify the execution.</param>
         /// <param name="result">The return value from the execution.</param>
-        public BackupProcessCompletedArgs(RalsatraException error, bool canceled, ServiceHandle handle, bool result) : base(error, canceled, handle)
+        public BackupProcessCompletedArgs(QiagenException error, bool canceled, ServiceHandle handle, bool result) : base(error, canceled, handle)
         {
             // Stored even when an error is passed, but the Result getter never returns it in that
             // case.

@@ -1,4 +1,4 @@
-using Ralsatra.ApplicationFramework.Foundation.AsyncServices;
+using Qiagen.ApplicationFramework.Foundation.AsyncServices;
 
 namespace RGAMBackupTool.Events
 {

@@ -1,6 +1,6 @@
 using System;
-using Ralsatra.ApplicationFramework.Foundation.AsyncServices;
-using Ralsatra.ApplicationFramework.Foundation.Exceptions;
+using Qiagen.ApplicationFramework.Foundation.AsyncServices;
+using Qiagen.ApplicationFramework.Foundation.Exceptions;
 
 namespace RGAMBackupTool.Events
 {
@@ -27,7 +27,7 @@ namespace RGAMBackupTool.Events
         /// param name="canceled">Excecution cancelled</param>
         /// param name="handle">Excecution handle</param>
         /// param name="success">Excecution successful or not</param>
-        public DBServiceToolExecutionCompletedArgs(RalsatraException error, bool canceled, ServiceHandle handle, bool success) : base(error, canceled, handle)
+        public DBServiceToolExecutionCompletedArgs(QiagenException error, bool canceled, ServiceHandle handle, bool success) : base(error, canceled, handle)
         {
             // The start time is left null here; callers that chain a dump and a restore should use
             // the other constructor.
@@ -42,7 +42,7 @@ namespace RGAMBackupTool.Events
         /// param name="handle">Excecution handle</param>
         /// <param name="startTimeOfProcess">Start time of tool excecution</param>
         /// param name="success">Excecution successful or not</param>
-        public DBServiceToolExecutionCompletedArgs(RalsatraException error, bool canceled, ServiceHandle handle, DateTime startTimeOfProcess, bool success) : base(error, canceled, handle)
+        public DBServiceToolExecutionCompletedArgs(QiagenException error, bool canceled, ServiceHandle handle, DateTime startTimeOfProcess, bool success) : base(error, canceled, handle)
         {
             _success = success;
             // The DateTime is wrapped into the nullable field, so a value passed here is never

@@ -3,7 +3,7 @@ namespace RGAMBackupTool.ObjectModel
 	using System;
 	using RGAMBackupTool.DataTypes;
 	using RGAMBackupTool.ToolUtility.DataTypes;
-	using Ralsatra.ApplicationFramework.Foundation.Model;
+	using Qiagen.ApplicationFramework.Foundation.Model;
 
 	/// <summary>Details of a backup job.</summary>
 	public class BackupDetails : ObjectModelBase

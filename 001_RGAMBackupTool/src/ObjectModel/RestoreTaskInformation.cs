@@ -1,5 +1,5 @@
-using Ralsatra.ApplicationFramework.Foundation.Model;
-using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
+using Qiagen.ApplicationFramework.Foundation.Model;
+using Qiagen.ApplicationFramework.Foundation.Utility.Collections;
 
 namespace RGAMBackupTool.ObjectModel
 {
@@ -13,7 +13,7 @@ namespace RGAMBackupTool.ObjectModel
         /// <summary>
         /// Created once in the constructor and never replaced; the getter fills it lazily.
         /// </summary>
-        private readonly IRalsatraObservableList<string> _restoreSources;
+        private readonly IQiagenObservableList<string> _restoreSources;
         private string _restoreSource;
         private string _dbInstanceName; 
         private string _dbUserName;
@@ -47,7 +47,7 @@ namespace RGAMBackupTool.ObjectModel
         {
             // The list must exist before RestoreSources is read, since its getter checks Count and
             // adds to it.
-            _restoreSources = new RalsatraObservableList<string>();
+            _restoreSources = new QiagenObservableList<string>();
             _isDBPasswordValid = true;
             _isAdminPasswordValid = true;
             _isConnectionValid = true;
@@ -61,7 +61,7 @@ namespace RGAMBackupTool.ObjectModel
         /// Gets the list of Restore sources. 
         /// </summary>
         /// <value>Observable list data type.</value>
-        public IRalsatraObservableList<string> RestoreSources
+        public IQiagenObservableList<string> RestoreSources
         {
             get
             {

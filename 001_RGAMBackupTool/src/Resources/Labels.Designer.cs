@@ -1672,6 +1672,18 @@ namespace RGAMBackupTool.Resources {
             }
         }
         
+        public static string MenuBar_ViewModel_DisplayName_Lbl {
+            get {
+                return ResourceManager.GetString("MenuBar_ViewModel_DisplayName_Lbl", _resourceCulture);
+            }
+        }
+        
+        public static string StatusBar_ViewModel_DisplayName_Lbl {
+            get {
+                return ResourceManager.GetString("StatusBar_ViewModel_DisplayName_Lbl", _resourceCulture);
+            }
+        }
+        
         public static string StatusBar_CurrentDateTimeFormat_Lbl {
             get {
                 return ResourceManager.GetString("StatusBar_CurrentDateTimeFormat_Lbl", _resourceCulture);

@@ -3,30 +3,24 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
-using Ralsatra.ApplicationFramework.Foundation.AsyncServices;
-using Ralsatra.ApplicationFramework.Foundation.Exceptions;
-using Ralsatra.ApplicationFramework.Foundation.Installation;
-using Ralsatra.ApplicationFramework.Foundation.Logging;
-using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
-using Ralsatra.ApplicationFramework.Internationalization;
+using Unity;
+using Qiagen.ApplicationFramework.Foundation.AsyncServices;
+using Qiagen.ApplicationFramework.Foundation.Exceptions;
+using Qiagen.ApplicationFramework.Foundation.Logging;
+using Qiagen.ApplicationFramework.Foundation.Utility.Wrappers;
+using Qiagen.ApplicationFramework.Internationalization;
 using RGAMBackupTool.DataTypes;
-using RGAMBackupTool.DataTypes.ServerCom;
 using RGAMBackupTool.Events;
-using RGAMBackupTool.Properties;
 using RGAMBackupTool.ObjectModel;
 using RGAMBackupTool.ToolUtility;
 using System.IO;
 using System.Net;
 using Microsoft.Win32.TaskScheduler;
-using RGAMBackupTool.ToolUtility.Properties;
 using RGAMBackupTool.ToolUtility.Services.Helper;
 using RGAMBackupTool.ToolUtility.DataTypes;
 using RGAMBackupTool.ToolUtility.Exceptions;
-using RGAMBackupTool.Resources.ErrorMessages;
+using static RGAMBackupTool.Resources.ErrorMessages;
 using RGAMBackupTool.Resources;
-using RGAMBackupTool.ToolUtility.Services.Helper.Interfaces;
-using RGAMBackupTool.ToolUtility.Factory;
 namespace RGAMBackupTool.Services
 {
 	/// <summary>
@@ -36,7 +30,7 @@ namespace RGAMBackupTool.Services
 	public class BackupProcessService : AsyncServiceBase, IBackupProcessService
 	{
 		private readonly IUnityContainer unityContainer;
-		public BackupProcessService(IEventAggregator eventAggregator, IRalsatraLoggerFacade logger, IDispatcher dispatcher, IUnityContainer container)
+		public BackupProcessService(IEventAggregator eventAggregator, IQiagenLoggerFacade logger, IDispatcher dispatcher, IUnityContainer container)
 			: base(eventAggregator, logger, dispatcher)
 		{
 			unityContainer = container;
@@ -61,7 +55,7 @@ namespace RGAMBackupTool.Services
 		private class BackupProcessWorker : WorkerThreadBase<BackupProcessCompletedEvent, BackupProcessCompletedArgs, BackupProcessProgressEvent, BackupProcessProgressArgs>
 		{
 			private readonly IUnityContainer unityContainer;
-			public BackupProcessWorker(string name, ServiceHandle handle, IEventAggregator eventAggregator, IDispatcher dispatcher, IRalsatraLoggerFacade logger , IUnityContainer container)
+			public BackupProcessWorker(string name, ServiceHandle handle, IEventAggregator eventAggregator, IDispatcher dispatcher, IQiagenLoggerFacade logger , IUnityContainer container)
 				: base(name, handle, eventAggregator, dispatcher, logger)
 			{
 			unityContainer = container;
@@ -97,13 +91,13 @@ namespace RGAMBackupTool.Services
 			{
 				if (ex != null)
 				{
-					var message = new RalsatraMessage((Resources.ErrorMessages.MessageKeys.Backup_NetworkPathError), new[] { ex.Message });
-					var exception = new RalsatraException(message, ex);
+					var message = new QiagenMessage((Resources.ErrorMessages.MessageKeys.Backup_NetworkPathError), new[] { ex.Message });
+					var exception = new QiagenException(message, ex);
 					return new BackupProcessCompletedArgs(exception, false, Handle, false);
 				}
 				else
 				{
-					return new BackupProcessCompletedArgs(new RalsatraException(), false, Handle, false);
+					return new BackupProcessCompletedArgs(new QiagenException(), false, Handle, false);
 				}
 			}
 			/// <summary>
@@ -134,8 +128,8 @@ namespace RGAMBackupTool.Services
 						messageKey = MessageKeys.Backup_TestConnection_ErrorMessage;
 					}
 
-					var message = new RalsatraMessage(messageKey, new[] { ralsaTraException.MessageWrapper });
-					var exception = new RalsatraException(message);
+					var message = new QiagenMessage(messageKey, new[] { ralsaTraException.MessageWrapper });
+					var exception = new QiagenException(message);
 					SendCompletedEvent(new BackupProcessCompletedArgs(exception, ShouldStop(), Handle, false));
 				}
 			}
@@ -224,8 +218,8 @@ namespace RGAMBackupTool.Services
 				}
 				catch (DatabaseServiceToolException ex)
 				{					
-					var message = new RalsatraMessage(MessageKeys.RGAMBackupTool_SaveBackupSettingsDialog_TestConnection);
-					var exception = new RalsatraException(message);
+					var message = new QiagenMessage(MessageKeys.RGAMBackupTool_SaveBackupSettingsDialog_TestConnection);
+					var exception = new QiagenException(message);
 					SendCompletedEvent(new BackupProcessCompletedArgs(exception, ShouldStop(), Handle, false));
 				}
 			}
@@ -235,13 +229,13 @@ namespace RGAMBackupTool.Services
 				var sqlConnectionService = unityContainer.Resolve<ISqlConnectionService>();
 				// The empty string is passed in the second argument slot, between the instance
 				// name and the user name.
-				sqlConnectionService.CheckDatabaseConnection(taskInformation.DBInstanceName, String.Empty, taskInformation.DBUserName, taskInformation.DBPassword, DatabaseToolServiceMode.BackupTool);
+				sqlConnectionService.CheckDatabaseConnection(taskInformation.DBInstanceName, String.Empty, taskInformation.DBUserName, taskInformation.DBPassword, DatabaseToolServiceMode.Backup);
 				
 			}
 			private void SendServiceCompletedEvent(MessageKey messageKey)
 			{
-				var message = new RalsatraMessage(messageKey);
-				var exception = new RalsatraException(message);
+				var message = new QiagenMessage(messageKey);
+				var exception = new QiagenException(message);
 				SendCompletedEvent(new BackupProcessCompletedArgs(exception, ShouldStop(), Handle, false));
 			}
 

@@ -4,18 +4,18 @@ namespace RGAMBackupTool.Services
     using System.Linq;
     using System.Threading.Tasks;
     using Microsoft.Practices.Composite.Events;
-    using Microsoft.Practices.Unity;
-    using Ralsatra.ApplicationFramework.Foundation.AsyncServices;
-    using Ralsatra.ApplicationFramework.Foundation.Exceptions;
-    using Ralsatra.ApplicationFramework.Foundation.Logging;
-    using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
+    using Unity;
+    using Qiagen.ApplicationFramework.Foundation.AsyncServices;
+    using Qiagen.ApplicationFramework.Foundation.Exceptions;
+    using Qiagen.ApplicationFramework.Foundation.Logging;
+    using Qiagen.ApplicationFramework.Foundation.Utility.Wrappers;
     using RGAMBackupTool.Events;
     using RGAMBackupTool.ObjectModel;
-    using RGAMBackupTool.Resources.ErrorMessages;
+    using static RGAMBackupTool.Resources.ErrorMessages;
     using RGAMBackupTool.ToolUtility.DataTypes;
     using RGAMBackupTool.ToolUtility.Exceptions;
     using RGAMBackupTool.ToolUtility.Services.Helper;
-    using Ralsatra.ApplicationFramework.Internationalization;
+    using Qiagen.ApplicationFramework.Internationalization;
 
     /// <summary>
     /// Restore process service class for asynchronous restore process service
@@ -37,7 +37,7 @@ namespace RGAMBackupTool.Services
         /// <param name="logger">The logger.</param>
         /// <param name="dispatcher">The dispatcher.</param>
         /// <param name="container">The container.</param>
-        public RestoreProcessService(IEventAggregator eventAggregator, IRalsatraLoggerFacade logger, IDispatcher dispatcher, IUnityContainer container)
+        public RestoreProcessService(IEventAggregator eventAggregator, IQiagenLoggerFacade logger, IDispatcher dispatcher, IUnityContainer container)
             : base(eventAggregator, logger, dispatcher)
         {
             this._unityContainerObj = container;
@@ -109,7 +109,7 @@ namespace RGAMBackupTool.Services
             /// <param name="dispatcher">The dispatcher.</param>
             /// <param name="logger">The logger.</param>
             /// <param name="container">The Unity cotainer.</param>
-            public RestoreProcessWorker(string name, ServiceHandle handle, IEventAggregator eventAggregator, IDispatcher dispatcher, IRalsatraLoggerFacade logger, IUnityContainer container)
+            public RestoreProcessWorker(string name, ServiceHandle handle, IEventAggregator eventAggregator, IDispatcher dispatcher, IQiagenLoggerFacade logger, IUnityContainer container)
                 : base(name, handle, eventAggregator, dispatcher, logger)
             {
                 this._unityContainerObj = container;
@@ -142,8 +142,8 @@ namespace RGAMBackupTool.Services
                     // Only DatabaseServiceToolException is turned into a test-connection error
                     // message; any other exception leaves DoWork and goes through
                     // CreateExceptionArguments.
-                    RalsatraMessage message = new RalsatraMessage(MessageKeys.Backup_TestConnection_ErrorMessage, dbTestConEx.MessageWrapper);
-                    RalsatraException exception = new RalsatraException(message);
+                    QiagenMessage message = new QiagenMessage(MessageKeys.Backup_TestConnection_ErrorMessage, dbTestConEx.MessageWrapper);
+                    QiagenException exception = new QiagenException(message);
                     this.SendCompletedEvent(new RestoreProcessCompletedArgs(exception, this.ShouldStop(), this.Handle, false));
                 }
             }
@@ -159,19 +159,19 @@ namespace RGAMBackupTool.Services
                 ISqlConnectionService sqlConnectionService = this._unityContainerObj.Resolve<ISqlConnectionService>();
                 // The connection is checked first, so an unreachable instance fails before any
                 // rights lookup is tried.
-                sqlConnectionService.CheckDatabaseConnection(taskInformation.DBInstanceName, string.Empty, taskInformation.DBUserName, taskInformation.DBPassword, DatabaseToolServiceMode.User);
+                sqlConnectionService.CheckDatabaseConnection(taskInformation.DBInstanceName, string.Empty, taskInformation.DBUserName, taskInformation.DBPassword, DatabaseToolServiceMode.Restore);
                 // Runs only after the connection check passes; a refusal is expected to come back
                 // as an exception, since nothing here reads a result.
                 sqlConnectionService.CheckIfUserIsAllowedToRestore(taskInformation.DBInstanceName, taskInformation.DBUserName, taskInformation.DBPassword, taskInformation.AdminUserName, taskInformation.AdminPassword);
             }
 
             /// <summary>
-            /// The original exception is not passed on: the args carry a new empty RalsatraException
+            /// The original exception is not passed on: the args carry a new empty QiagenException
             /// and a stop flag of false.
             /// </summary>
             protected override RestoreProcessCompletedArgs CreateExceptionArguments(Exception ex)
             {
-                return new RestoreProcessCompletedArgs(new RalsatraException(), false, this.Handle, false);
+                return new RestoreProcessCompletedArgs(new QiagenException(), false, this.Handle, false);
             }
 
             #endregion

@@ -58,13 +58,55 @@ namespace Qiagen.ApplicationFramework.Foundation.CustomAttributes
 namespace Qiagen.ApplicationFramework.Foundation.Model
 {
     using System;
+    using System.Collections.Generic;
     using System.ComponentModel;
+    using Microsoft.Practices.EnterpriseLibrary.Validation;
 
+    /// <summary>
+    /// A model that tells of its property changes and keeps the validation results that validators
+    /// hand it, one set per validator.
+    /// </summary>
     [Serializable]
     public abstract class ObjectModelBase : INotifyPropertyChanged
     {
+        [NonSerialized]
+        private Dictionary<object, ValidationResults> externalResults;
+
         [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>Keeps the results of the given validator; null removes them.</summary>
+        public void SetExternalValidationResult(object validator, ValidationResults results)
+        {
+            if (this.externalResults == null)
+            {
+                this.externalResults = new Dictionary<object, ValidationResults>();
+            }
+
+            if (results == null)
+            {
+                this.externalResults.Remove(validator);
+            }
+            else
+            {
+                this.externalResults[validator] = results;
+            }
+        }
+
+        /// <summary>All results the validators have handed this model.</summary>
+        public ValidationResults Validate()
+        {
+            var all = new ValidationResults();
+            if (this.externalResults != null)
+            {
+                foreach (var results in this.externalResults.Values)
+                {
+                    all.AddAllResults(results);
+                }
+            }
+
+            return all;
+        }
 
         protected virtual void OnPropertyChanged(string propertyName)
         {
@@ -74,6 +116,14 @@ namespace Qiagen.ApplicationFramework.Foundation.Model
                 handler(this, new PropertyChangedEventArgs(propertyName));
             }
         }
+    }
+}
+
+namespace Qiagen.ApplicationFramework.Foundation.Model
+{
+    /// <summary>Base of the program's input validators.</summary>
+    public abstract class ValidationBase
+    {
     }
 }
 

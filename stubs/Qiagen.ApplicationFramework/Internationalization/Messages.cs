@@ -11,20 +11,21 @@ namespace Qiagen.ApplicationFramework.Internationalization
         public MessageKey(ResourceManager resourceManager, string name, int id)
         {
             this.ResourceManager = resourceManager;
-            this.Name = name;
+            this.Key = name;
             this.Id = id;
         }
 
         public ResourceManager ResourceManager { get; private set; }
 
-        public string Name { get; private set; }
+        /// <summary>The name of the resource string.</summary>
+        public string Key { get; private set; }
 
         public int Id { get; private set; }
 
         /// <summary>The resource text of the key, or the key's name when the resource lacks it.</summary>
         public string Text
         {
-            get { return this.ResourceManager.GetString(this.Name, CultureInfo.CurrentUICulture) ?? this.Name; }
+            get { return this.ResourceManager.GetString(this.Key, CultureInfo.CurrentUICulture) ?? this.Key; }
         }
 
         public override string ToString()
@@ -38,7 +39,22 @@ namespace Qiagen.ApplicationFramework.Internationalization
     {
         public abstract string Text { get; }
 
+        /// <summary>The key the message was made from.</summary>
+        public abstract MessageKey MessageId { get; }
+
+        /// <summary>A message stands wherever its text is asked for.</summary>
+        public static implicit operator string(QiagenMessageBase message)
+        {
+            return message == null ? null : message.Text;
+        }
+
         public override string ToString()
+        {
+            return this.Text;
+        }
+
+        /// <summary>The text as the user interface shows it.</summary>
+        public string ToStringUI()
         {
             return this.Text;
         }
@@ -59,7 +75,7 @@ namespace Qiagen.ApplicationFramework.Internationalization
             this.text = StringFormatter.Format(CultureInfo.CurrentCulture, key.Text, this.arguments);
         }
 
-        public MessageKey Key
+        public override MessageKey MessageId
         {
             get { return this.key; }
         }
@@ -97,5 +113,31 @@ namespace Qiagen.ApplicationFramework.Internationalization
         public string ResourceKey { get; private set; }
 
         public Type ResourceType { get; private set; }
+    }
+
+    /// <summary>Translates the members of an enum into the resource text that their EnumDisplayName attribute names.</summary>
+    public class EnumTranslator<TEnum>
+        where TEnum : struct
+    {
+        public EnumTranslation<TEnum> Translate(TEnum value)
+        {
+            var field = typeof(TEnum).GetField(value.ToString());
+            var attribute = (EnumDisplayNameAttribute)Attribute.GetCustomAttribute(field, typeof(EnumDisplayNameAttribute));
+            var resourceManager = (ResourceManager)attribute.ResourceType.GetProperty("ResourceManager").GetValue(null, null);
+            return new EnumTranslation<TEnum>(value, new QiagenMessage(new MessageKey(resourceManager, attribute.ResourceKey, 0)));
+        }
+    }
+
+    public class EnumTranslation<TEnum>
+    {
+        public EnumTranslation(TEnum value, QiagenMessageBase translation)
+        {
+            this.Value = value;
+            this.Translation = translation;
+        }
+
+        public TEnum Value { get; private set; }
+
+        public QiagenMessageBase Translation { get; private set; }
     }
 }

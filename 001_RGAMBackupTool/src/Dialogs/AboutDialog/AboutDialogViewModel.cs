@@ -4,7 +4,7 @@ namespace RGAMBackupTool.Dialogs.AboutDialog
     using System.Diagnostics.CodeAnalysis;
     using System.Globalization;
     using System.Windows;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Qiagen.ApplicationFramework.Foundation.Utility.Wrappers;
     using Qiagen.ApplicationFramework.Internationalization;
     using Qiagen.ApplicationFramework.Presentation.MVVM;

@@ -1,17 +1,17 @@
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
-using Microsoft.Practices.Unity;
-using Ralsatra.ApplicationFramework.Foundation.AsyncServices;
-using Ralsatra.ApplicationFramework.Foundation.Exceptions;
-using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
-using Ralsatra.ApplicationFramework.Internationalization;
-using Ralsatra.ApplicationFramework.Presentation.Commands;
-using Ralsatra.ApplicationFramework.Presentation.Dialogs;
-using Ralsatra.ApplicationFramework.Presentation.Dialogs.Files;
-using Ralsatra.ApplicationFramework.Presentation.Dialogs.Progress;
-using Ralsatra.ApplicationFramework.Presentation.Environments;
-using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Ralsatra.Theme.Utility;
+using Unity;
+using Qiagen.ApplicationFramework.Foundation.AsyncServices;
+using Qiagen.ApplicationFramework.Foundation.Exceptions;
+using Qiagen.ApplicationFramework.Foundation.Utility.Collections;
+using Qiagen.ApplicationFramework.Internationalization;
+using Qiagen.ApplicationFramework.Presentation.Commands;
+using Qiagen.ApplicationFramework.Presentation.Dialogs;
+using Qiagen.ApplicationFramework.Presentation.Dialogs.Files;
+using Qiagen.ApplicationFramework.Presentation.Dialogs.Progress;
+using Qiagen.ApplicationFramework.Presentation.Environments;
+using Qiagen.ApplicationFramework.Presentation.MVVM;
+using Qiagen.Theme.Utility;
 using RGAMBackupTool.Events;
 using RGAMBackupTool.ObjectModel;
 using RGAMBackupTool.Services;
@@ -38,7 +38,7 @@ namespace RGAMBackupTool.Dialogs.Backup
     {
         #region [Private Member Variables]
 
-        private readonly IRalsatraObservableCollection<MessageItem> messages;
+        private readonly IQiagenObservableCollection<MessageItem> messages;
         private readonly IBackupInputValidator inputValidator;
         private readonly ISaveFileDialogViewModel saveFileDialogViewModel;
         private readonly IBusyDialogViewModel busyDialogViewModel;
@@ -53,6 +53,44 @@ namespace RGAMBackupTool.Dialogs.Backup
 
         private bool isDirty = false;
         private string moduleName;
+        #endregion
+
+        #region Constructor
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="BackupEnvironmentViewModel"/> class.
+        /// </summary>
+        /// <param name="container">The unity container.</param>
+        /// <param name="inputValidator">The backup input validator.</param>
+        /// <param name="managementService">The backup management service.</param>
+        /// <param name="saveFileDialogViewModel">Folder dialog.</param>
+        /// <param name="errorDialogViewModel">Error dialog.</param>
+        /// <param name="informationDialogViewModel">Information dialog.</param>
+        /// <param name="confirmationDialogViewModel">Confirmation dialog.</param>
+        /// <param name="logHelperService">Log helper service.</param>
+        /// <param name="taskSchedulerWrapper">Task scheduler wrapper.</param>
+        public BackupEnvironmentViewModel(IUnityContainer container, IBackupInputValidator inputValidator,
+            IBackupManagementService managementService, ISaveFileDialogViewModel saveFileDialogViewModel,
+            IErrorDialogViewModel errorDialogViewModel, IInformationDialogViewModel informationDialogViewModel,
+            IConfirmationDialogViewModel confirmationDialogViewModel, ILogHelperService logHelperService,
+            ITaskSchedulerWrapper taskSchedulerWrapper)
+            : base(container)
+        {
+            this.messages = new QiagenObservableCollection<MessageItem>();
+            this.inputValidator = inputValidator;
+            this.managementservice = managementService;
+            this.saveFileDialogViewModel = saveFileDialogViewModel;
+            this.busyDialogViewModel = container.Resolve<IBusyDialogViewModel>();
+            this.errorDialogViewModel = errorDialogViewModel;
+            this.informationDialogViewModel = informationDialogViewModel;
+            this.confirmationDialogViewModel = confirmationDialogViewModel;
+            this.loghelperService = logHelperService;
+            this.taskSchedulerWrapper = taskSchedulerWrapper;
+            this.moduleName = typeof(BackupEnvironmentViewModel).FullName;
+            this.DisplayName = RGAMBackupTool.Resources.Labels.BackupEnvironmentViewModel_Label;
+            this.CreateLocalCommands();
+        }
+
         #endregion
 
         #region Protected and Overridden Methods 
@@ -70,14 +108,14 @@ namespace RGAMBackupTool.Dialogs.Backup
         /// </summary>
         override protected void OnPrepare()
         {
-            // Loading falls back to defaults on an RalsatraException or a null result, so
+            // Loading falls back to defaults on an QiagenException or a null result, so
             // TaskDetails is never null after preparation.
             base.OnPrepare();
             try
             {
                 this.TaskDetails = managementservice.ReadBackupSetting();
             }
-            catch(RalsatraException)
+            catch(QiagenException)
             {
                 this.TaskDetails = null;
             }
@@ -151,14 +189,14 @@ namespace RGAMBackupTool.Dialogs.Backup
         /// <summary>
         /// Gets the Messages property. This dependency property indicates messages.
         /// </summary>
-        public IRalsatraObservableList<MessageItem> Messages
+        public IQiagenObservableList<MessageItem> Messages
         {
             // A new list is built on every read. It merges the cached validator messages, the
             // information messages and the model's own validation results, drops results whose
             // text is already present, and ends with an unsaved-changes warning while dirty.
             get
             {
-                var list = new RalsatraObservableList<MessageItem>();
+                var list = new QiagenObservableList<MessageItem>();
 
                 // Initially copy the current state of validation messages.
                 foreach (var messageItem in this.messages)
@@ -188,7 +226,7 @@ namespace RGAMBackupTool.Dialogs.Backup
                     // A warning-level result is built by hand, so the unsaved-changes notice is
                     // shown through the same converter as the real validation messages.
                     ValidationResult validationResult = new ValidationResult(
-                                                               new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_UnsavedChanges),
+                                                               new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_UnsavedChanges),
                                                                null,
                                                                null,
                                                                RGAMBackupTool.Resources.Labels.Warning,
@@ -207,14 +245,14 @@ namespace RGAMBackupTool.Dialogs.Backup
         /// <summary>
         /// Gets or sets the CreateBackupCommand property.
         /// </summary>
-        public RalsatraCommand CreateBackupCommand { get; private set; }
+        public QiagenCommand CreateBackupCommand { get; private set; }
         #endregion
         #region [Dependency Property BrowseCommand]
 
         /// <summary>
         /// Gets or sets the BrowseCommand property.
         /// </summary>
-        public RalsatraCommand BrowseCommand { get; private set; }
+        public QiagenCommand BrowseCommand { get; private set; }
         #endregion
 
         #region [Dependency Property TestCommand]
@@ -222,7 +260,7 @@ namespace RGAMBackupTool.Dialogs.Backup
         /// <summary>
         /// Gets or sets the TestCommand property.
         /// </summary>
-        public RalsatraCommand TestCommand { get; private set; }
+        public QiagenCommand TestCommand { get; private set; }
         #endregion
 
         #region [Dependency Property TestConnectionCommand]
@@ -230,7 +268,7 @@ namespace RGAMBackupTool.Dialogs.Backup
         /// <summary>
         /// Gets or sets the TestConnectionCommand property.
         /// </summary>
-        public RalsatraCommand TestConnectionCommand { get; private set; }
+        public QiagenCommand TestConnectionCommand { get; private set; }
         #endregion
 
         #region [Dependency Property SaveSettingsCommand]
@@ -238,7 +276,7 @@ namespace RGAMBackupTool.Dialogs.Backup
         /// <summary>
         /// Gets or sets the SaveSettingsCommand property.
         /// </summary>
-        public RalsatraCommand SaveSettingsCommand { get; private set; }
+        public QiagenCommand SaveSettingsCommand { get; private set; }
         #endregion
 
         #region [Dependency Property RestoreSettingsCommand]
@@ -246,7 +284,7 @@ namespace RGAMBackupTool.Dialogs.Backup
         /// <summary>
         /// Gets or sets the RestoreSettingsCommand property.
         /// </summary>
-        public RalsatraCommand RestoreSettingsCommand { get; private set; }
+        public QiagenCommand RestoreSettingsCommand { get; private set; }
         #endregion
 
         #region Public Event Handlers
@@ -494,7 +532,7 @@ namespace RGAMBackupTool.Dialogs.Backup
             // taken from the newest history job that started at or after this run's start time.
             if (args.Error == null && args.Success)
             {
-                var message = new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_BackupSuccessful);
+                var message = new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_BackupSuccessful);
                 informationDialogViewModel.ShowInformation(message, RGAMBackupTool.Resources.Labels.Information);
             }
             else
@@ -520,7 +558,7 @@ namespace RGAMBackupTool.Dialogs.Backup
                             RGAMBackupTool.Resources.ErrorMessages.RGAMBackupTool_BackupFailed_WithoutReason;
                     }
                 }
-                var errorMessageToShow = new RalsatraMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.RGAMBackupTool_BackupFailedDialog_Reason, errorReason);
+                var errorMessageToShow = new QiagenMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.RGAMBackupTool_BackupFailedDialog_Reason, errorReason);
                 this.errorDialogViewModel.ShowError(errorMessageToShow, RGAMBackupTool.Resources.ErrorMessages.RGAMBackupTool_BackupFailedDialog_Header);
             }
         }
@@ -574,7 +612,7 @@ namespace RGAMBackupTool.Dialogs.Backup
             // A failed result without an error leaves both network flags unchanged.
             if (args.Error == null && args.Result)
             {
-                var message = new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_NetworkPath);
+                var message = new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_NetworkPath);
                 this.informationDialogViewModel.ShowInformation(message, RGAMBackupTool.Resources.Labels.Information);
                 this.TaskDetails.IsNetworkPathTested = true;
                 this.TaskDetails.IsNetworkPathConnectionValid = true;
@@ -636,7 +674,7 @@ namespace RGAMBackupTool.Dialogs.Backup
             }
             catch (Exception ex)
             {
-                var errorMessage = new RalsatraMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_SchedulerTaskConfigurationError);
+                var errorMessage = new QiagenMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_SchedulerTaskConfigurationError);
                 this.errorDialogViewModel.ShowError(errorMessage, RGAMBackupTool.Resources.Labels.Error);
                 loghelperService.LogError(this.moduleName, RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_SchedulerTaskConfigurationError, ex);
             }
@@ -647,7 +685,7 @@ namespace RGAMBackupTool.Dialogs.Backup
             {
                 if (args.Error == null && args.Result)
                 {
-                    var message = new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_SaveSettingsBtn);
+                    var message = new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_SaveSettingsBtn);
                     informationDialogViewModel.ShowInformation(message, RGAMBackupTool.Resources.Labels.Information);
 
                     // Only a confirmed save clears the dirty flag. This enables CreateBackup and
@@ -686,7 +724,7 @@ namespace RGAMBackupTool.Dialogs.Backup
         {
             try
             {
-                var result = this.confirmationDialogViewModel.ShowConfirmation(new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_Confirmation_RestoreSettingsBtn), RGAMBackupTool.Resources.Labels.Confirmation, ConfirmationDialogType.OkCancel);
+                var result = this.confirmationDialogViewModel.ShowConfirmation(new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_Confirmation_RestoreSettingsBtn), RGAMBackupTool.Resources.Labels.Confirmation, ConfirmationDialogType.OkCancel);
                 if (result == MessageBoxResult.OK)
                 {
                     BackupTaskInformation savedTaskInformation = this.managementservice.ReadBackupSetting();
@@ -713,11 +751,11 @@ namespace RGAMBackupTool.Dialogs.Backup
                     }
                     else
                     {
-                        informationDialogViewModel.ShowInformation(new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_BackupSettingsNotFound_RestoreSettingsBtn), RGAMBackupTool.Resources.Labels.Information);
+                        informationDialogViewModel.ShowInformation(new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_BackupSettingsNotFound_RestoreSettingsBtn), RGAMBackupTool.Resources.Labels.Information);
                     }
                 }
             }
-            catch (RalsatraException exc)
+            catch (QiagenException exc)
             {
                 this.errorDialogViewModel.ShowError(exc.MessageWrapper, RGAMBackupTool.Resources.Labels.Error);
             }
@@ -757,7 +795,7 @@ namespace RGAMBackupTool.Dialogs.Backup
             // A failed result without an error leaves both connection flags as they were.
             if (args.Error == null && args.Result)
             {
-                var message = new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_TestConnectionSuccessful);
+                var message = new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_TestConnectionSuccessful);
                 informationDialogViewModel.ShowInformation(message, RGAMBackupTool.Resources.Labels.Information);
                 this.TaskDetails.IsConnectionCheckSuccessful = true;
                 this.TaskDetails.IsConnectionValid = true;
@@ -816,12 +854,12 @@ namespace RGAMBackupTool.Dialogs.Backup
         [SuppressMessage("Microsoft.Performance", "CA1822:MarkMembersAsStatic", Justification = "TK: Currently implementation is pending and will be covered in future tasks.")]
         private void CreateLocalCommands()
         {
-            this.CreateBackupCommand = new RalsatraCommand(this, this.OnCreateBackupCommand, this.OnCreateBackupCommandCanExecute);
-            this.BrowseCommand = new RalsatraCommand(this, this.OnBrowseCommand, this.OnBrowseCommandCanExecute);
-            this.TestCommand = new RalsatraCommand(this, this.OnTestCommand, this.OnTestCommandCanExecute);
-            this.TestConnectionCommand = new RalsatraCommand(this, this.OnTestConnectionCommand, this.OnTestConnectionCommandCanExecute);
-            this.SaveSettingsCommand = new RalsatraCommand(this, this.OnSaveSettingsCommand, this.OnSaveSettingsCommandCanExecute);
-            this.RestoreSettingsCommand = new RalsatraCommand(this, this.OnRestoreSettingsCommand, this.OnRestoreSettingsCommandCanExecute);
+            this.CreateBackupCommand = new QiagenCommand(this, this.OnCreateBackupCommand, this.OnCreateBackupCommandCanExecute);
+            this.BrowseCommand = new QiagenCommand(this, this.OnBrowseCommand, this.OnBrowseCommandCanExecute);
+            this.TestCommand = new QiagenCommand(this, this.OnTestCommand, this.OnTestCommandCanExecute);
+            this.TestConnectionCommand = new QiagenCommand(this, this.OnTestConnectionCommand, this.OnTestConnectionCommandCanExecute);
+            this.SaveSettingsCommand = new QiagenCommand(this, this.OnSaveSettingsCommand, this.OnSaveSettingsCommandCanExecute);
+            this.RestoreSettingsCommand = new QiagenCommand(this, this.OnRestoreSettingsCommand, this.OnRestoreSettingsCommandCanExecute);
         }
 
         /// <summary>

@@ -9,17 +9,16 @@ namespace RGAMBackupTool.Dialogs.BackupHistory
     using System.Net;
 
     using Microsoft.Practices.EnterpriseLibrary.Validation;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
-    using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
-    using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
-    using Ralsatra.ApplicationFramework.Internationalization;
-    using Ralsatra.ApplicationFramework.Presentation.Async;
-    using Ralsatra.ApplicationFramework.Presentation.Commands;
-    using Ralsatra.ApplicationFramework.Presentation.Dialogs;
-    using Ralsatra.ApplicationFramework.Presentation.Environments;
-    using Ralsatra.ApplicationFramework.Presentation.MVVM;
-    using Ralsatra.Theme.Utility;
+    using Qiagen.ApplicationFramework.Foundation.Utility.Collections;
+    using Qiagen.ApplicationFramework.Foundation.Utility.Wrappers;
+    using Qiagen.ApplicationFramework.Internationalization;
+    using Qiagen.ApplicationFramework.Presentation.Commands;
+    using Qiagen.ApplicationFramework.Presentation.Dialogs;
+    using Qiagen.ApplicationFramework.Presentation.Environments;
+    using Qiagen.ApplicationFramework.Presentation.MVVM;
+    using Qiagen.Theme.Utility;
 
     using RGAMBackupTool.DataTypes;
     using RGAMBackupTool.ObjectModel;
@@ -35,7 +34,7 @@ namespace RGAMBackupTool.Dialogs.BackupHistory
         /// <summary>
         /// The field to store ValidationResults
         /// </summary>
-        private readonly IRalsatraObservableList<MessageItem> messages;
+        private readonly IQiagenObservableList<MessageItem> messages;
 
         /// <summary>
         /// The field to update the status icon
@@ -58,10 +57,10 @@ namespace RGAMBackupTool.Dialogs.BackupHistory
         private DateTime? endDate;
 
         /// <summary>Backup history details data.</summary>
-        private RalsatraObservableCollection<BackupDetails> backupHistoryDetails;
+        private QiagenObservableCollection<BackupDetails> backupHistoryDetails;
 
         /// <summary>Command for the apply button click.</summary>
-        private RalsatraCommand applyFilterCommand;
+        private QiagenCommand applyFilterCommand;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="BackupHistoryEnvironmentViewModel" /> class.
@@ -70,12 +69,12 @@ namespace RGAMBackupTool.Dialogs.BackupHistory
         /// <param name="dispatcher">IDispatcher instance to invoke actions on UI thread.</param>
         public BackupHistoryEnvironmentViewModel(IUnityContainer container, IDispatcher dispatcher) : base(container)
         {
-            this.messages = new RalsatraObservableList<MessageItem>();
+            this.messages = new QiagenObservableList<MessageItem>();
             this.dispatcher = dispatcher;
             this.worker = new System.ComponentModel.BackgroundWorker();
             this.CreateLocalCommands();
             this.DisplayName = RGAMBackupTool.Resources.Labels.BackupHistoryEnvironmentViewModel_Label;
-            this.backupHistoryDetails = new RalsatraObservableCollection<BackupDetails>();
+            this.backupHistoryDetails = new QiagenObservableCollection<BackupDetails>();
         }
         
         /// <summary>Gets or sets the start date of the filter.</summary>
@@ -113,19 +112,19 @@ namespace RGAMBackupTool.Dialogs.BackupHistory
         }
 
         /// <summary>Gets the backup history details.</summary>
-        public RalsatraObservableCollection<BackupDetails> BackupHistoryDetails
+        public QiagenObservableCollection<BackupDetails> BackupHistoryDetails
         {
             get { return this.backupHistoryDetails; }
         }
 
         /// <summary>Gets the messages.</summary>
-        public IRalsatraObservableList<MessageItem> Messages
+        public IQiagenObservableList<MessageItem> Messages
         {
             get { return this.messages; }
         }
 
         /// <summary>Gets the apply filter command.</summary>
-        public RalsatraCommand ApplyFilterCommand
+        public QiagenCommand ApplyFilterCommand
         {
             get
             {
@@ -195,7 +194,7 @@ namespace RGAMBackupTool.Dialogs.BackupHistory
                 if (this.BackupHistoryDetails.Count == 0)
                 {
                     //// show information dialog.
-                    RalsatraMessage message = new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.BackupHistoryTableFilter_History_Empty);
+                    QiagenMessage message = new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.BackupHistoryTableFilter_History_Empty);
                     this.Container.Resolve<IInformationDialogViewModel>().ShowInformation(message, RGAMBackupTool.Resources.Labels.Information);
                 }
                 else
@@ -259,11 +258,11 @@ namespace RGAMBackupTool.Dialogs.BackupHistory
                     // Rows with any other mode or job status keep the default JobIcon.
                     if (jobs.ToolMode == DatabaseToolServiceMode.Backup)
                     {
-                        if (jobs.ToolJobStatus == ToolJobStatus.Fail)
+                        if (jobs.ToolJobStatus == ToolJobStatus.RunFailed)
                         {
                             item.JobIcon = StatusIcon.BackupJobFailed;
                         }
-                        else if (jobs.ToolJobStatus == ToolJobStatus.Success)
+                        else if (jobs.ToolJobStatus == ToolJobStatus.RunSuccessful)
                         {
                             // This marker is what UpdateIcon selects on. Rows with any other icon
                             // are never checked.
@@ -275,11 +274,11 @@ namespace RGAMBackupTool.Dialogs.BackupHistory
                     }
                     else if (jobs.ToolMode == DatabaseToolServiceMode.Restore)
                     {
-                        if (jobs.ToolJobStatus == ToolJobStatus.Fail)
+                        if (jobs.ToolJobStatus == ToolJobStatus.RunFailed)
                         {
                             item.JobIcon = StatusIcon.RestoreJobFailed;
                         }
-                        else if (jobs.ToolJobStatus == ToolJobStatus.Success)
+                        else if (jobs.ToolJobStatus == ToolJobStatus.RunSuccessful)
                         {
                             item.JobIcon = StatusIcon.RestoreJobSuccess;
                         }
@@ -293,7 +292,7 @@ namespace RGAMBackupTool.Dialogs.BackupHistory
         /// <summary>
         /// Gets a value indicating whether this instance can apply filter.
         /// </summary>
-        /// <param name="obj">The parameter of the <see cref="RalsatraCommand" /> call.</param>
+        /// <param name="obj">The parameter of the <see cref="QiagenCommand" /> call.</param>
         /// <returns><c>true</c>, if this instance can apply filter; otherwise, <c>false</c>.</returns>
         private bool ApplyFilterCommandCanExecute(EmptyCommandArgument obj)
         {
@@ -443,13 +442,13 @@ namespace RGAMBackupTool.Dialogs.BackupHistory
             ValidationResult validation;
             if (this.StartDate == null)
             {
-                validation = new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.BackupHistory_Filter_StartDate_msg), null, "StartDate", null, null);
+                validation = new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.BackupHistory_Filter_StartDate_msg), null, "StartDate", null, null);
                 results.AddResult(validation);
             }
 
             if (this.EndDate == null)
             {
-                validation = new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.BackupHistory_Filter_EndDate_msg), null, "EndDate", null, null);
+                validation = new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.BackupHistory_Filter_EndDate_msg), null, "EndDate", null, null);
                 results.AddResult(validation);
             }
 
@@ -459,7 +458,7 @@ namespace RGAMBackupTool.Dialogs.BackupHistory
             {
                 validation =
                     new ValidationResult(
-                        new RalsatraMessage(
+                        new QiagenMessage(
                             RGAMBackupTool.Resources.ErrorMessages.MessageKeys.BackupHistory_Filter_StartDateLaterThanEndDate_msg),
                         null,
                         "EndDate",
@@ -494,7 +493,7 @@ namespace RGAMBackupTool.Dialogs.BackupHistory
         /// </summary>
         private void CreateLocalCommands()
         {
-            this.ApplyFilterCommand = new RalsatraCommand(this, this.OnApplyFilterCommand, this.ApplyFilterCommandCanExecute);
+            this.ApplyFilterCommand = new QiagenCommand(this, this.OnApplyFilterCommand, this.ApplyFilterCommandCanExecute);
         }
 
         /// <summary>Reevaluates if all commands can be executed.</summary>

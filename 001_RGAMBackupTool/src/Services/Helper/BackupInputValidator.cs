@@ -2,12 +2,12 @@ using System;
 using System.IO;
 using System.Text.RegularExpressions;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
-using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
-using Ralsatra.ApplicationFramework.Internationalization;
-using Ralsatra.Theme.Utility;
+using Qiagen.ApplicationFramework.Foundation.Utility.Collections;
+using Qiagen.ApplicationFramework.Internationalization;
+using Qiagen.Theme.Utility;
 using RGAMBackupTool.ObjectModel;
 using RGAMBackupTool.ToolUtility.Services.Helper;
-using Ralsatra.ApplicationFramework.Foundation.Model;
+using Qiagen.ApplicationFramework.Foundation.Model;
 using RGAMBackupTool.Resources;
 
 namespace RGAMBackupTool.Services.Helper
@@ -52,7 +52,7 @@ namespace RGAMBackupTool.Services.Helper
         /// </summary>
         /// <param name="messages">The validation messages.</param>
         /// <param name="taskInformation">The info item which contains all the necessary properties for backup.</param>
-        public void AddInformationMessages(RalsatraObservableList<MessageItem> messages, BackupTaskInformation taskInformation)
+        public void AddInformationMessages(QiagenObservableList<MessageItem> messages, BackupTaskInformation taskInformation)
         {
             // Info messages are inserted at the front in a fixed order, connection first and
             // schedule second, ahead of any validation messages already in the list. The index
@@ -62,12 +62,12 @@ namespace RGAMBackupTool.Services.Helper
             // A null task or list adds nothing and throws nothing.
             if (taskInformation != null && !taskInformation.IsConnectionCheckSuccessful && messages != null)
             {
-                messages.Insert(index, new InfoMessageItem(new RalsatraMessage(Messages.MessageKeys.Backup_BackupSource_InformationMessage)));
+                messages.Insert(index, new InfoMessageItem(new QiagenMessage(Messages.MessageKeys.Backup_BackupSource_InformationMessage)));
                 index += 1;
             }
             if (taskInformation != null && !taskInformation.IsActivateBackupSchedule && messages != null)
             {
-                messages.Insert(index, new InfoMessageItem(new RalsatraMessage(Messages.MessageKeys.Backup_NoScheduleDefined)));
+                messages.Insert(index, new InfoMessageItem(new QiagenMessage(Messages.MessageKeys.Backup_NoScheduleDefined)));
             }
         }
 
@@ -108,7 +108,7 @@ namespace RGAMBackupTool.Services.Helper
 
                     if (String.IsNullOrEmpty(taskInformation.BackupName))
                     {
-                        results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_DefineBackupName), taskInformation, "BackupName", string.Empty, null));
+                        results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_DefineBackupName), taskInformation, "BackupName", string.Empty, null));
                     }
 
                     ValidateZipFolderPath(results, taskInformation);
@@ -119,7 +119,7 @@ namespace RGAMBackupTool.Services.Helper
                 {
                     if(!taskInformation.InitialTime.HasValue)
                     {
-                        results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_InitialTime_EnterValidTime), null, "InitialTime", string.Empty, null));
+                        results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_InitialTime_EnterValidTime), null, "InitialTime", string.Empty, null));
                     }
                     ValidateWeeklySelection(results,taskInformation);
                     ValidateMonthlySelection(results, taskInformation);
@@ -149,18 +149,18 @@ namespace RGAMBackupTool.Services.Helper
                 // checked here.
                 if (string.IsNullOrEmpty(taskInformation.DayOfMonth))
                 {
-                    results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_DayOfMonth_SelectDay), null, "DayOfMonth", string.Empty, null));
+                    results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_DayOfMonth_SelectDay), null, "DayOfMonth", string.Empty, null));
                 }
                 else if (taskInformation.DayOfMonth.Equals("29") || taskInformation.DayOfMonth.Equals("30") ||
                          taskInformation.DayOfMonth.Equals("31"))
                 {
                     // Tagged "File" with no key, so this is a notice and not an error: days 29–31
                     // do not occur in every month, but the schedule is still accepted.
-                    results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_DayOfMonth_NotEveryMonth, taskInformation.DayOfMonth), null, null, "File", null));
+                    results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_DayOfMonth_NotEveryMonth, taskInformation.DayOfMonth), null, null, "File", null));
                 }
                 else if (App.IsWindowsXPOr2003() && taskInformation.DayOfMonth.Equals("LastDay", StringComparison.OrdinalIgnoreCase))
                 {
-                    results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_Monthly_WindowsXPMessage), null, "DayOfMonth", string.Empty, null));
+                    results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_Monthly_WindowsXPMessage), null, "DayOfMonth", string.Empty, null));
                 }
             }
         }
@@ -175,13 +175,13 @@ namespace RGAMBackupTool.Services.Helper
                 && taskInformation.IsFridaySelected == false && taskInformation.IsSaturdaySelected == false &&
                 taskInformation.IsSundaySelected == false)
             {
-                results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_Weekly_SelectDay), taskInformation, "Monday", string.Empty, null));
-                results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_Weekly_SelectDay), taskInformation, "Tuesday", string.Empty, null));
-                results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_Weekly_SelectDay), taskInformation, "Wednesday", string.Empty, null));
-                results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_Weekly_SelectDay), taskInformation, "Thursday", string.Empty, null));
-                results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_Weekly_SelectDay), taskInformation, "Friday", string.Empty, null));
-                results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_Weekly_SelectDay), taskInformation, "Saturday", string.Empty, null));
-                results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_Weekly_SelectDay), taskInformation, "Sunday", string.Empty, null));
+                results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_Weekly_SelectDay), taskInformation, "Monday", string.Empty, null));
+                results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_Weekly_SelectDay), taskInformation, "Tuesday", string.Empty, null));
+                results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_Weekly_SelectDay), taskInformation, "Wednesday", string.Empty, null));
+                results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_Weekly_SelectDay), taskInformation, "Thursday", string.Empty, null));
+                results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_Weekly_SelectDay), taskInformation, "Friday", string.Empty, null));
+                results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_Weekly_SelectDay), taskInformation, "Saturday", string.Empty, null));
+                results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_Weekly_SelectDay), taskInformation, "Sunday", string.Empty, null));
             }
         }
 
@@ -193,8 +193,8 @@ namespace RGAMBackupTool.Services.Helper
             string temporaryPath = taskInformation.PathLocation + "\\" + taskInformation.BackupName;
             if (temporaryPath.Length > 230)
             {
-                results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_PathLocationBackupName_LengthExceeded), taskInformation, "BackupName", string.Empty, null));
-                results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_PathLocationBackupName_LengthExceeded), taskInformation, "PathLocation",string.Empty, null));                
+                results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_PathLocationBackupName_LengthExceeded), taskInformation, "BackupName", string.Empty, null));
+                results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_PathLocationBackupName_LengthExceeded), taskInformation, "PathLocation",string.Empty, null));                
             }
         }
 
@@ -203,7 +203,7 @@ namespace RGAMBackupTool.Services.Helper
         {
             if (String.IsNullOrEmpty(taskInformation.BackupSource))
             {
-                results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_BackupSource_SelectBackupSource), taskInformation, "BackupSource", string.Empty, null));
+                results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_BackupSource_SelectBackupSource), taskInformation, "BackupSource", string.Empty, null));
             }
         }
 
@@ -219,7 +219,7 @@ namespace RGAMBackupTool.Services.Helper
             // filled in; otherwise the user would see this on top of the missing-field errors.
             if ((taskInformation.EnableTestConnection == true) && (taskInformation.IsConnectionCheckSuccessful == false))
             {
-                results.AddResult(new ValidationResult(new RalsatraMessage(Messages.MessageKeys.Backup_BackupSource_ConnectionCheck), taskInformation, "ConnectionCheck", string.Empty, null));
+                results.AddResult(new ValidationResult(new QiagenMessage(Messages.MessageKeys.Backup_BackupSource_ConnectionCheck), taskInformation, "ConnectionCheck", string.Empty, null));
             }
         }
 
@@ -232,15 +232,15 @@ namespace RGAMBackupTool.Services.Helper
                 // negative values share the "not negative" message.
                 if (taskInformation.MaxBackupFile == null)
                 {
-                    results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_SelectMaxBackupFileNumber), taskInformation, "MaxBackupFile", string.Empty, null));
+                    results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_SelectMaxBackupFileNumber), taskInformation, "MaxBackupFile", string.Empty, null));
                 }
                 else if (taskInformation.MaxBackupFile < 1 && taskInformation.MaxBackupFile != null)
                 {
-                    results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_MaxBackupFile_NotNegative), taskInformation, "MaxBackupFile", string.Empty, null));
+                    results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_MaxBackupFile_NotNegative), taskInformation, "MaxBackupFile", string.Empty, null));
                 }
                 else if(taskInformation.MaxBackupFile > 999 && taskInformation.MaxBackupFile != null)
                 {
-                    results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_MaxBackupFile_UpperLimit), taskInformation, "MaxBackupFile", string.Empty, null));
+                    results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_MaxBackupFile_UpperLimit), taskInformation, "MaxBackupFile", string.Empty, null));
                 }
             }
         }
@@ -252,7 +252,7 @@ namespace RGAMBackupTool.Services.Helper
             {
                 if (String.IsNullOrWhiteSpace(taskInformation.PathLocation))
                 {
-                    results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_PathLocation_EnterPath), taskInformation, "PathLocation", string.Empty, null));
+                    results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_PathLocation_EnterPath), taskInformation, "PathLocation", string.Empty, null));
                 }
                 else
                 {
@@ -260,21 +260,21 @@ namespace RGAMBackupTool.Services.Helper
                     // Directory.Exists is reached only for a well-formed local drive path.
                     if (BackupLocationPathWhiteSpaceValidationRegEx.IsMatch(taskInformation.PathLocation))
                     {
-                        results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_PathLocation_LeadingTrailingWhiteSpaces), taskInformation, "PathLocation", string.Empty, null));
+                        results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_PathLocation_LeadingTrailingWhiteSpaces), taskInformation, "PathLocation", string.Empty, null));
                     }
                     //Application should validate network path here if the check box network path is not enabled.
                     else if (NetworkConnectionHelper.IsNetworkPath(taskInformation.PathLocation))
                     {
-                        results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_PathLocation_EnterLocalPath), taskInformation, "PathLocation", string.Empty, null));
+                        results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_PathLocation_EnterLocalPath), taskInformation, "PathLocation", string.Empty, null));
                     }
 
                     else if (!BackupLocationPathValidationRegEx.IsMatch(taskInformation.PathLocation))
                     {
-                        results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_PathLocation_NoValidNotation), taskInformation, "PathLocation", string.Empty, null));
+                        results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_PathLocation_NoValidNotation), taskInformation, "PathLocation", string.Empty, null));
                     }
                     else if (!Directory.Exists(taskInformation.PathLocation))
                     {
-                        results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_PathLocation_NotExists), taskInformation, "PathLocation", string.Empty, null));
+                        results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_PathLocation_NotExists), taskInformation, "PathLocation", string.Empty, null));
                     }
                 }
             }
@@ -286,20 +286,20 @@ namespace RGAMBackupTool.Services.Helper
             {
                 if (String.IsNullOrEmpty(taskInformation.DBInstanceName))
                 {
-                    results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_EnterDBInstanceName), taskInformation, "DBInstance", string.Empty, null));
+                    results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_EnterDBInstanceName), taskInformation, "DBInstance", string.Empty, null));
                 }
                 // Username and password may be left empty only when the instance name equals the
                 // SQLEXPRESS label. An empty instance name does not qualify for this exemption.
                 if (string.IsNullOrEmpty(taskInformation.DBUserName) && !string.Equals(taskInformation.DBInstanceName, RGAMBackupTool.ToolUtility.Resources.Labels.SQLEXPRESS_Instance))
                 {
-                    results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_EnterDBUserName), taskInformation, "DBUserName", string.Empty, null));
+                    results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_EnterDBUserName), taskInformation, "DBUserName", string.Empty, null));
                 }
                 // IsPasswordValid is always written here, for both outcomes, so the password field
                 // state reflects the latest run.
                 if (string.IsNullOrEmpty(taskInformation.DBPassword) && !string.Equals(taskInformation.DBInstanceName, RGAMBackupTool.ToolUtility.Resources.Labels.SQLEXPRESS_Instance))
                 {
                     taskInformation.IsPasswordValid = false;
-                    results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_EnterDBPassword), taskInformation, "DBPassword", string.Empty, null));
+                    results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_EnterDBPassword), taskInformation, "DBPassword", string.Empty, null));
                 }
                 else
                     taskInformation.IsPasswordValid = true; 
@@ -314,26 +314,26 @@ namespace RGAMBackupTool.Services.Helper
             // connection.
             if (taskInformation.IsCustomServer)
             {
-                results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_ConnectionProperties), taskInformation, "DBInstance", string.Empty, null));
-                results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_ConnectionProperties), taskInformation, "DBUserName", string.Empty, null));
+                results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_ConnectionProperties), taskInformation, "DBInstance", string.Empty, null));
+                results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_ConnectionProperties), taskInformation, "DBUserName", string.Empty, null));
                 taskInformation.IsPasswordValid = false;
-                results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_ConnectionProperties), taskInformation, "DBPassword", string.Empty, null));
+                results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_ConnectionProperties), taskInformation, "DBPassword", string.Empty, null));
             }
             else
             {
-                results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_RGAMDefaultInstance_TestConnection), taskInformation, "BackupSource", string.Empty, null));
+                results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_RGAMDefaultInstance_TestConnection), taskInformation, "BackupSource", string.Empty, null));
             }
         }
 
         private static void ValidateNetworkPathConnectionProperties(ValidationResults results, BackupTaskInformation taskInformation)
         {
-            results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_NetworkPath_ConnectionProperties), taskInformation, "PathLocation", string.Empty, null));
-            results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_NetworkPath_ConnectionProperties), taskInformation, "BackupLocationDomain", string.Empty, null));
-            results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_NetworkPath_ConnectionProperties), taskInformation, "BackupLocationUser", string.Empty, null));
+            results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_NetworkPath_ConnectionProperties), taskInformation, "PathLocation", string.Empty, null));
+            results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_NetworkPath_ConnectionProperties), taskInformation, "BackupLocationDomain", string.Empty, null));
+            results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_NetworkPath_ConnectionProperties), taskInformation, "BackupLocationUser", string.Empty, null));
             // The password flag is cleared so that the password box shows as invalid along with
             // the other network fields.
             taskInformation.IsBackupLocationPasswordValid = false;
-            results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_NetworkPath_ConnectionProperties), taskInformation, "BackupLocationPassword", string.Empty, null));
+            results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_NetworkPath_ConnectionProperties), taskInformation, "BackupLocationPassword", string.Empty, null));
         }
 
         private void ValidateNetworkPath(ValidationResults results, BackupTaskInformation taskInformation)
@@ -346,39 +346,39 @@ namespace RGAMBackupTool.Services.Helper
                 taskInformation.IsNetworkPathValid = true;
                 if (String.IsNullOrWhiteSpace(taskInformation.PathLocation))
                 {
-                    results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_PathLocation_EnterNetworkPath), taskInformation, "PathLocation", string.Empty, null));
+                    results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_PathLocation_EnterNetworkPath), taskInformation, "PathLocation", string.Empty, null));
                     taskInformation.IsNetworkPathValid = false;
                 }
                 else
                 {
                     if (BackupLocationPathWhiteSpaceValidationRegEx.IsMatch(taskInformation.PathLocation))
                     {
-                        results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_PathLocation_LeadingTrailingWhiteSpaces), taskInformation, "PathLocation", string.Empty, null));
+                        results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.ErrorMessages.MessageKeys.Backup_PathLocation_LeadingTrailingWhiteSpaces), taskInformation, "PathLocation", string.Empty, null));
                         taskInformation.IsNetworkPathValid = false;
                     }
                     else if (taskInformation.IsNetworkPath &&
                         !NetworkConnectionHelper.IsNetworkPath(taskInformation.PathLocation))
                     {
-                        results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_PathLocation_EnterNetworkPathNotation), taskInformation, "PathLocation", string.Empty, null));
+                        results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_PathLocation_EnterNetworkPathNotation), taskInformation, "PathLocation", string.Empty, null));
                         taskInformation.IsNetworkPathValid = false;
                     }
                 }
 
                 if (String.IsNullOrWhiteSpace(taskInformation.BackupLocationDomain))
                 {
-                    results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_NetworkPath_EnterDomain), taskInformation, "BackupLocationDomain", string.Empty, null));
+                    results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_NetworkPath_EnterDomain), taskInformation, "BackupLocationDomain", string.Empty, null));
                     taskInformation.IsNetworkPathValid = false;
                 }
 
                 if (String.IsNullOrWhiteSpace(taskInformation.BackupLocationUser))
                 {
-                    results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_NetworkPath_EnterUserName), taskInformation, "BackupLocationUser", string.Empty, null));
+                    results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_NetworkPath_EnterUserName), taskInformation, "BackupLocationUser", string.Empty, null));
                     taskInformation.IsNetworkPathValid = false;
                 }
 
                 if (String.IsNullOrWhiteSpace(taskInformation.BackupLocationPassword))
                 {
-                    results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_NetworkPath_EnterPassword), taskInformation, "BackupLocationPassword", string.Empty, null));
+                    results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.Backup_NetworkPath_EnterPassword), taskInformation, "BackupLocationPassword", string.Empty, null));
                     taskInformation.IsBackupLocationPasswordValid = false; 
                     taskInformation.IsNetworkPathValid = false;
                 }
@@ -390,7 +390,7 @@ namespace RGAMBackupTool.Services.Helper
                 if (taskInformation.IsNetworkPathValid == true)
                 {
                     if(!taskInformation.IsNetworkPathTested)
-                        results.AddResult(new ValidationResult(new RalsatraMessage(RGAMBackupTool.Resources.Messages.MessageKeys.NetworkPath_Validity), taskInformation, "NetworkPathTest", string.Empty, null));
+                        results.AddResult(new ValidationResult(new QiagenMessage(RGAMBackupTool.Resources.Messages.MessageKeys.NetworkPath_Validity), taskInformation, "NetworkPathTest", string.Empty, null));
                 }
             }
         }

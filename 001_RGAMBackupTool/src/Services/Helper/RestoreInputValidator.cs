@@ -7,7 +7,7 @@ using Qiagen.ApplicationFramework.Foundation.Utility.Collections;
 using Qiagen.ApplicationFramework.Internationalization;
 using Qiagen.Theme.Utility;
 using RGAMBackupTool.ObjectModel;
-using RGAMBackupTool.Resources.Messages;
+using static RGAMBackupTool.Resources.Messages;
 using RGAMBackupTool.ToolUtility.Resources;
 using ErrorMessageKeys = RGAMBackupTool.Resources.ErrorMessages.MessageKeys;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Net.NetworkInformation;
 using System.Security.Permissions;
-using Qiagen.ApplicationFramework.Presentation.Services;
 using RGAMBackupTool.ObjectModel;
 using Microsoft.Win32.TaskScheduler;
 

@@ -6,7 +6,7 @@ namespace RGAMBackupTool.Utility.TaskScheduler
     using System.IO;
     using System.Linq;
     using System.Windows;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Microsoft.Win32.TaskScheduler;
     using RGAMBackupTool.ObjectModel;
     using RGAMBackupTool.ToolUtility.ObjectModel;

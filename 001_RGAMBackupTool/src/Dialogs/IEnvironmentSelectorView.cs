@@ -1,0 +1,9 @@
+namespace RGAMBackupTool.Dialogs
+{
+    /// <summary>
+    /// Marks the environment selector view.
+    /// </summary>
+    public interface IEnvironmentSelectorView
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace RGAMBackupTool.Dialogs
+{
+    /// <summary>
+    /// Marks the main region view.
+    /// </summary>
+    public interface IMainRegionView
+    {
+    }
+}
