@@ -57,7 +57,7 @@ namespace Qiagen.ApplicationFramework.Foundation.Utility
 namespace Qiagen.ApplicationFramework.Foundation.Utility.Wrappers
 {
     using System;
-    using System.Windows.Threading;
+    using System.Threading;
 
     /// <summary>Runs actions on the thread that owns the user interface.</summary>
     public interface IDispatcher
@@ -65,20 +65,23 @@ namespace Qiagen.ApplicationFramework.Foundation.Utility.Wrappers
         void Invoke(Action action);
     }
 
-    /// <summary>The dispatcher of the thread that created this wrapper (the UI thread in the program).</summary>
+    /// <summary>
+    /// Runs actions through the synchronization context of the thread that created this wrapper: the
+    /// UI thread's dispatcher in the program; where a thread has no context, on the calling thread.
+    /// </summary>
     public class DispatcherWrapper : IDispatcher
     {
-        private readonly Dispatcher dispatcher = Dispatcher.CurrentDispatcher;
+        private readonly SynchronizationContext context = SynchronizationContext.Current;
 
         public void Invoke(Action action)
         {
-            if (this.dispatcher.CheckAccess())
+            if (this.context == null)
             {
                 action();
             }
             else
             {
-                this.dispatcher.Invoke(action);
+                this.context.Send(state => action(), null);
             }
         }
     }

@@ -1,5 +1,5 @@
 // Stand-in for the framework's commands (Qiagen.ApplicationFramework.Presentation.Commands): a command
-// of a view model that runs a handler when the handler's condition allows it.
+// of a view model with its handler and the condition that enables it.
 namespace Qiagen.ApplicationFramework.Presentation.Commands
 {
     using System;
@@ -33,13 +33,9 @@ namespace Qiagen.ApplicationFramework.Presentation.Commands
             return this.canExecute == null || this.canExecute(EmptyCommandArgument.Instance);
         }
 
-        /// <summary>Runs the handler when the condition allows it.</summary>
         public void Execute(object parameter)
         {
-            if (this.CanExecute(parameter))
-            {
-                this.execute(EmptyCommandArgument.Instance);
-            }
+            this.execute(EmptyCommandArgument.Instance);
         }
 
         public void RaiseCanExecuteChanged()

@@ -70,11 +70,17 @@ namespace Qiagen.ApplicationFramework.Presentation.MVVM
         /// <summary>
         /// Calls OnPrepare, then creates the view associated with this view model, binds it to this
         /// view model and shows it in the region of the given name, or, when showInRegion is false,
-        /// in the shell, whose title the name then becomes.
+        /// in the shell, whose title the name then becomes. A view model with no associated view
+        /// shows nothing.
         /// </summary>
         public void Prepare(IRegionManager regionManager, string regionName, bool showInRegion)
         {
             this.OnPrepare();
+            if (!ViewPlacement.AssociatedViewTypes.ContainsKey(this.GetType()))
+            {
+                return;
+            }
+
             this.view = ViewPlacement.CreateView(this.Container, this);
             if (showInRegion)
             {
