@@ -1,10 +1,18 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
+using System.Threading;
+using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Regions;
+using Qiagen.ApplicationFramework.Foundation.AsyncServices;
 using Qiagen.ApplicationFramework.Presentation.Regions;
 using RGAMBackupTool.Dialogs.Backup;
+using RGAMBackupTool.Events;
 using RGAMBackupTool.Resources;
+using RGAMBackupTool.Services;
+using RGAMBackupTool.ToolUtility.DataTypes;
 using RGAMBackupTool.ToolUtility.ObjectModel;
 using RGAMBackupTool.ToolUtility.Services.Helper;
 using RGAMBackupTool.Utility.TaskScheduler;
@@ -210,6 +218,62 @@ namespace RGAMBackupTool.Tests.Program
             Assert.Equal("Nightly", page.TaskDetails.BackupName);
             Assert.Equal(Labels.Backup_RGAMInstanceTxt, page.TaskDetails.BackupSource);
             Assert.DoesNotContain("The settings have unsaved changes.", page.Messages.Select(m => m.MessageOnly));
+        }
+
+        [Fact]
+        public void CreatedBackupsAreZippedIntoTheFolderAndTheOldestBeyondTheLimitDeleted()
+        {
+            var page = this.OpenTestedPage();
+            this.Run(page.SaveSettingsCommand);
+            var history = this.container.Resolve<IBackupHistoryService>();
+            int jobsBefore = history.ReadBackupHistoryFromXml().BackupJobs.Count;
+
+            // What the page's CreateBackupCommand hands the service, with the tool beside the program
+            // and the configuration file in a folder whose name holds a space.
+            var configuration = Path.Combine(this.folder, "backup configuration.xml");
+            File.Copy(Path.Combine(this.paths.BackupConfigurationFolderPath, this.paths.BackupConfigurationFileName), configuration);
+            var payload = new DBServiceToolExecutionPayload
+            {
+                DBServiceToolExePath = Path.Combine(Path.GetDirectoryName(typeof(App).Assembly.Location), RGAMBackupTool.ToolUtility.Resources.Labels.DBServiceToolFileName),
+                Arguments = configuration
+            };
+            var results = new List<DBServiceToolExecutionCompletedArgs>();
+            var events = this.container.Resolve<IEventAggregator>();
+            Action<DBServiceToolExecutionCompletedArgs> collect = results.Add;
+            events.GetEvent<DBServiceToolExecutionCompletedEvent>().Subscribe(collect);
+            for (int i = 1; i <= 3; i++)
+            {
+                this.container.Resolve<IDBServiceToolExecutionService>().CreateAsync(new ServiceHandle(), payload);
+                SpinWait.SpinUntil(() => results.Count == i, TimeSpan.FromSeconds(60));
+            }
+
+            events.GetEvent<DBServiceToolExecutionCompletedEvent>().Unsubscribe(collect);
+            Assert.All(results, r => Assert.True(r.Success));
+            var files = Directory.GetFiles(this.folder, "Nightly_*.zip");
+            Assert.Equal(2, files.Length);
+            using (var zip = ZipFile.OpenRead(files[0]))
+            {
+                Assert.Equal("RGAMDatabase.xml", zip.Entries.Single().Name);
+            }
+
+            var jobs = history.ReadBackupHistoryFromXml().BackupJobs.Skip(jobsBefore).ToList();
+            Assert.Equal(3, jobs.Count);
+            Assert.All(jobs, j => Assert.Equal(ToolJobStatus.RunSuccessful, j.ToolJobStatus));
+            Assert.Equal(Path.GetFileName(files.Max()), jobs.Last().BackupFileName);
+        }
+
+        [Fact]
+        public void CreateBackupShowsTheReasonWhenTheToolCannotBeStarted()
+        {
+            // Beside the test host, the entry assembly here, there is no database service tool.
+            var page = this.OpenTestedPage();
+            this.Run(page.SaveSettingsCommand);
+
+            this.Run(page.CreateBackupCommand);
+
+            Assert.Equal(Labels.RGAMBackupTool_ExecutingBackupJob, this.dialogs.BusyTexts.Last());
+            Assert.False(this.dialogs.BusyShown);
+            Assert.StartsWith("Reason: The backup failed: ", this.dialogs.Errors.Single());
         }
 
         [Fact]
