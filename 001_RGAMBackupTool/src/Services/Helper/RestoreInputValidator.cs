@@ -35,8 +35,9 @@ namespace RGAMBackupTool.Services.Helper
         {
             // Both patterns are built once per validator instance and reused on every validation
             // pass; a path matching this one is rejected before any other file check runs.
-            FilePathRegex = new Regex("LEADING_TRAILING_WHITESPACE_PATTERN");
-            ValidFilePattern = new Regex("VALID_FILE_PATH_PATTERN");
+            // Leading or trailing whitespace; a drive-letter path ("C:\") or a UNC path ("\\server\").
+            FilePathRegex = new Regex("^\\s+|\\s+$");
+            ValidFilePattern = new Regex("^([a-zA-Z]:\\\\|\\\\\\\\).+");
         }
 
         /// <summary>
