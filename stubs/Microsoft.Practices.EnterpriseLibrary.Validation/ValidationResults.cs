@@ -43,11 +43,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Validation
             get { return this.results.Count; }
         }
 
-        public bool IsValid
-        {
-            get { return this.results.Count == 0; }
-        }
-
         public void AddResult(ValidationResult result)
         {
             this.results.Add(result);
