@@ -1,7 +1,10 @@
 using System;
+using System.IO;
 using System.Threading;
 using Microsoft.Practices.Composite.Events;
+using Qiagen.ApplicationFramework.Foundation.AsyncServices;
 using RGAMBackupTool.Events;
+using RGAMBackupTool.Services;
 using Unity;
 
 namespace RGAMBackupTool.Tests
@@ -45,6 +48,33 @@ namespace RGAMBackupTool.Tests
                     events.GetEvent<DBServiceToolExecutionCompletedEvent>().Unsubscribe(tool);
                 }
             }
+        }
+    
+        /// <summary>
+        /// Runs the database service tool through the program's execution service as the pages
+        /// start it, the tool beside the program, and returns what the service reports.
+        /// </summary>
+        public static DBServiceToolExecutionCompletedArgs RunTool(IUnityContainer container, DBServiceToolExecutionPayload payload)
+        {
+            payload.DBServiceToolExePath = Path.Combine(Path.GetDirectoryName(typeof(App).Assembly.Location), RGAMBackupTool.ToolUtility.Resources.Labels.DBServiceToolFileName);
+            DBServiceToolExecutionCompletedArgs result = null;
+            Action<DBServiceToolExecutionCompletedArgs> collect = a => result = a;
+            var completed = container.Resolve<IEventAggregator>().GetEvent<DBServiceToolExecutionCompletedEvent>();
+            completed.Subscribe(collect);
+            try
+            {
+                container.Resolve<IDBServiceToolExecutionService>().CreateAsync(new ServiceHandle(), payload);
+                if (!SpinWait.SpinUntil(() => result != null, TimeSpan.FromSeconds(60)))
+                {
+                    throw new TimeoutException("The database service tool did not complete in time.");
+                }
+            }
+            finally
+            {
+                completed.Unsubscribe(collect);
+            }
+
+            return result;
         }
     }
 }

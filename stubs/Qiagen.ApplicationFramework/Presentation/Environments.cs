@@ -92,7 +92,7 @@ namespace Qiagen.ApplicationFramework.Presentation.Environments
     public abstract class EnvironmentSelectorViewModelBase : ViewModelBase
     {
         private readonly IEnvironmentRegistry environmentRegistry;
-        private readonly List<IEnvironmentViewModel> environmentViewModels = new List<IEnvironmentViewModel>();
+        private readonly List<DefaultEnvironmentPreviewViewModel> environmentViewModels = new List<DefaultEnvironmentPreviewViewModel>();
         private IViewModel activeEnvironmentViewModel;
 
         protected EnvironmentSelectorViewModelBase(IUnityContainer container, IEnvironmentRegistry environmentRegistry)
@@ -117,7 +117,7 @@ namespace Qiagen.ApplicationFramework.Presentation.Environments
                 this.activeEnvironmentViewModel.Dispose();
             }
 
-            foreach (var environmentViewModel in this.environmentViewModels.OfType<DefaultEnvironmentPreviewViewModel>())
+            foreach (var environmentViewModel in this.environmentViewModels)
             {
                 environmentViewModel.IsSelected = environmentViewModel == entry;
             }

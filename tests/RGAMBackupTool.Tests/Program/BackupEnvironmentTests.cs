@@ -1,15 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Threading;
-using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Regions;
-using Qiagen.ApplicationFramework.Foundation.AsyncServices;
 using Qiagen.ApplicationFramework.Presentation.Regions;
 using RGAMBackupTool.Dialogs.Backup;
-using RGAMBackupTool.Events;
 using RGAMBackupTool.Resources;
 using RGAMBackupTool.Services;
 using RGAMBackupTool.ToolUtility.DataTypes;
@@ -228,26 +223,12 @@ namespace RGAMBackupTool.Tests.Program
             var history = this.container.Resolve<IBackupHistoryService>();
             int jobsBefore = history.ReadBackupHistoryFromXml().BackupJobs.Count;
 
-            // What the page's CreateBackupCommand hands the service, with the tool beside the program
-            // and the configuration file in a folder whose name holds a space.
+            // What the page's CreateBackupCommand hands the service, with the configuration file in
+            // a folder whose name holds a space.
             var configuration = Path.Combine(this.folder, "backup configuration.xml");
             File.Copy(Path.Combine(this.paths.BackupConfigurationFolderPath, this.paths.BackupConfigurationFileName), configuration);
-            var payload = new DBServiceToolExecutionPayload
-            {
-                DBServiceToolExePath = Path.Combine(Path.GetDirectoryName(typeof(App).Assembly.Location), RGAMBackupTool.ToolUtility.Resources.Labels.DBServiceToolFileName),
-                Arguments = configuration
-            };
-            var results = new List<DBServiceToolExecutionCompletedArgs>();
-            var events = this.container.Resolve<IEventAggregator>();
-            Action<DBServiceToolExecutionCompletedArgs> collect = results.Add;
-            events.GetEvent<DBServiceToolExecutionCompletedEvent>().Subscribe(collect);
-            for (int i = 1; i <= 3; i++)
-            {
-                this.container.Resolve<IDBServiceToolExecutionService>().CreateAsync(new ServiceHandle(), payload);
-                SpinWait.SpinUntil(() => results.Count == i, TimeSpan.FromSeconds(60));
-            }
+            var results = Enumerable.Range(1, 3).Select(i => Completion.RunTool(this.container, new DBServiceToolExecutionPayload { Arguments = configuration })).ToList();
 
-            events.GetEvent<DBServiceToolExecutionCompletedEvent>().Unsubscribe(collect);
             Assert.All(results, r => Assert.True(r.Success));
             var files = Directory.GetFiles(this.folder, "Nightly_*.zip");
             Assert.Equal(2, files.Length);

@@ -1,14 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows;
-using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Regions;
-using Qiagen.ApplicationFramework.Foundation.AsyncServices;
 using Qiagen.ApplicationFramework.Presentation.Regions;
 using RGAMBackupTool.Dialogs.Restore;
 using RGAMBackupTool.Events;
@@ -61,27 +57,11 @@ namespace RGAMBackupTool.Tests.Program
             return page;
         }
 
-        /// <summary>
-        /// Runs the database service tool with the arguments the page builds for its restore, the
-        /// tool beside the program as the page starts it.
-        /// </summary>
+        /// <summary>Runs the database service tool with the arguments the page builds for its restore.</summary>
         private DBServiceToolExecutionCompletedArgs Restore(RestoreEnvironmentViewModel page)
         {
             var arguments = (string)typeof(RestoreEnvironmentViewModel).GetMethod("RetrieveRestoreArguments", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
-            var payload = new DBServiceToolExecutionPayload
-            {
-                ToolMode = DatabaseToolServiceMode.Restore,
-                DBServiceToolExePath = Path.Combine(Path.GetDirectoryName(typeof(App).Assembly.Location), RGAMBackupTool.ToolUtility.Resources.Labels.DBServiceToolFileName),
-                Arguments = arguments
-            };
-            DBServiceToolExecutionCompletedArgs result = null;
-            Action<DBServiceToolExecutionCompletedArgs> collect = a => result = a;
-            var completed = this.container.Resolve<IEventAggregator>().GetEvent<DBServiceToolExecutionCompletedEvent>();
-            completed.Subscribe(collect);
-            this.container.Resolve<IDBServiceToolExecutionService>().CreateAsync(new ServiceHandle(), payload);
-            SpinWait.SpinUntil(() => result != null, TimeSpan.FromSeconds(60));
-            completed.Unsubscribe(collect);
-            return result;
+            return Completion.RunTool(this.container, new DBServiceToolExecutionPayload { ToolMode = DatabaseToolServiceMode.Restore, Arguments = arguments });
         }
 
         /// <summary>A backup of the SQL Server stand-in's database, as the database service tool makes it.</summary>

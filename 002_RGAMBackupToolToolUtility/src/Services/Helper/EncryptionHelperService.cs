@@ -14,6 +14,7 @@ namespace RGAMBackupTool.ToolUtility.Services.Helper
     {
         private const string KeyPassphrase = "RGAMBackupTool.ToolUtility.EncryptionHelperService";
         private static readonly byte[] KeySalt = Encoding.UTF8.GetBytes("RGAMBackupToolSalt");
+        private static readonly byte[] Key = DeriveKey();
 
         public string EncryptData(string plainText)
         {
@@ -53,12 +54,16 @@ namespace RGAMBackupTool.ToolUtility.Services.Helper
         private static Aes CreateAes()
         {
             var aes = Aes.Create();
+            aes.Key = Key;
+            return aes;
+        }
+
+        private static byte[] DeriveKey()
+        {
             using (var keyBytes = new Rfc2898DeriveBytes(KeyPassphrase, KeySalt, 10000))
             {
-                aes.Key = keyBytes.GetBytes(32);
+                return keyBytes.GetBytes(32);
             }
-
-            return aes;
         }
     }
 }
