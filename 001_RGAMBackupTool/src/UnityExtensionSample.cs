@@ -1,24 +1,15 @@
 namespace RGAMBackupTool
 {
     /// <summary>
-    /// The step that runs once when the application is created, whichever of the shell and the
-    /// license module asks for it first.
+    /// The application-wide initialization step that the shell and the license module call.
     /// </summary>
     public static class UnityExtensionSample
     {
-        private static bool hasRun;
-
         /// <summary>
-        /// Marks the application as created; later calls do nothing.
+        /// Nothing in this program is initialized at this point.
         /// </summary>
         public static void RunOnceOnApplicationCreation()
         {
-            if (hasRun)
-            {
-                return;
-            }
-
-            hasRun = true;
         }
     }
 }

@@ -12,6 +12,7 @@ namespace RGAMBackupTool.DatabaseServiceTool
     using System;
     using System.Collections.Generic;
     using System.Configuration;
+    using System.Globalization;
     using System.IO;
     using System.IO.Compression;
     using System.Linq;
@@ -30,6 +31,9 @@ namespace RGAMBackupTool.DatabaseServiceTool
     public static class Program
     {
         private static readonly string[] RestoreSwitches = { "/mode", "/log", "/dbname", "/dbuser", "/dbpwd", "/adminuser", "/adminpwd", "/restorepath", "/silent" };
+
+        /// <summary>The date and time in the name of each backup file: "<backup name>_<date and time>.zip".</summary>
+        private const string BackupTimeFormat = "yyyyMMdd_HHmmssfff";
 
         private static IUnityContainer container;
 
@@ -68,7 +72,7 @@ namespace RGAMBackupTool.DatabaseServiceTool
 
                 using (ConnectShare(task))
                 {
-                    job.BackupFileName = task.BackupName + "_" + job.StartTime.ToString("yyyyMMdd_HHmmssfff") + ".zip";
+                    job.BackupFileName = task.BackupName + "_" + job.StartTime.ToString(BackupTimeFormat, CultureInfo.InvariantCulture) + ".zip";
                     var zipFile = Path.Combine(task.PathLocation, job.BackupFileName);
                     using (var zip = ZipFile.Open(zipFile, ZipArchiveMode.Create))
                     {
@@ -158,12 +162,25 @@ namespace RGAMBackupTool.DatabaseServiceTool
                 return;
             }
 
-            var backups = Directory.GetFiles(task.PathLocation, task.BackupName + "_*.zip").OrderByDescending(f => f, StringComparer.Ordinal).ToList();
-            foreach (var oldBackup in backups.Skip(task.MaxBackupFile.Value))
+            // Only the files this tool wrote for the backup name, "<name>_<date and time>.zip", newest first.
+            var backups = Directory.GetFiles(task.PathLocation, task.BackupName + "_*.zip")
+                .Select(f => new { File = f, Time = BackupTime(task.BackupName, f) })
+                .Where(b => b.Time.HasValue)
+                .OrderByDescending(b => b.Time.Value)
+                .Select(b => b.File);
+            foreach (var oldBackup in backups.Skip(task.MaxBackupFile.Value).ToList())
             {
                 File.Delete(oldBackup);
                 Log(new QiagenMessage(LogMessages.MessageKeys.ZipHelper_DeleteOldZipFile, oldBackup));
             }
+        }
+
+        /// <summary>The date and time in the name of a backup file written for the backup name, or null for any other file.</summary>
+        private static DateTime? BackupTime(string backupName, string file)
+        {
+            DateTime time;
+            var stamp = Path.GetFileNameWithoutExtension(file).Substring(backupName.Length + 1);
+            return DateTime.TryParseExact(stamp, BackupTimeFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out time) ? time : (DateTime?)null;
         }
 
         private static IDisposable ConnectShare(BackupTask task)

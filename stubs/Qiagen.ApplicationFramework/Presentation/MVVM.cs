@@ -4,6 +4,7 @@
 namespace Qiagen.ApplicationFramework.Presentation.MVVM
 {
     using System;
+    using System.Collections.Generic;
     using System.ComponentModel;
     using System.Windows;
     using Microsoft.Practices.Composite.Regions;
@@ -156,6 +157,9 @@ namespace Qiagen.ApplicationFramework.Presentation.MVVM
     /// <summary>A view model shown in a modal window of its own.</summary>
     public abstract class ModalDialogViewModelBase : ViewModelBase
     {
+        /// <summary>The stand-in's string table: the window titles of the resource keys that dialogs give as DisplayName.</summary>
+        private static readonly Dictionary<string, string> Titles = new Dictionary<string, string> { { "Dialog_AboutHead", "About" } };
+
         private object window;
 
         protected ModalDialogViewModelBase(IUnityContainer container, IDispatcher dispatcher, IComponentDispatcher componentDispatcher)
@@ -167,12 +171,22 @@ namespace Qiagen.ApplicationFramework.Presentation.MVVM
         /// <summary>Closes the dialog with OK.</summary>
         public QiagenCommand CloseCommand { get; private set; }
 
+        /// <summary>The window title: the text of the DisplayName key, or the DisplayName itself when the table has no entry.</summary>
+        public string Title
+        {
+            get
+            {
+                string title;
+                return this.DisplayName != null && Titles.TryGetValue(this.DisplayName, out title) ? title : this.DisplayName;
+            }
+        }
+
         /// <summary>Shows the associated view in a modal window over the main window until it is closed.</summary>
         public void ShowModal()
         {
             var dialog = new Window
             {
-                Title = this.DisplayName,
+                Title = this.Title,
                 Content = ViewPlacement.CreateView(this.Container, this),
                 SizeToContent = SizeToContent.WidthAndHeight,
                 WindowStartupLocation = WindowStartupLocation.CenterOwner,

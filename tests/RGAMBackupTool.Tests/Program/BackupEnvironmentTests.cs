@@ -244,6 +244,25 @@ namespace RGAMBackupTool.Tests.Program
         }
 
         [Fact]
+        public void TheFileLimitDeletesOnlyTheOldestBackupsOfItsOwnName()
+        {
+            var page = this.OpenTestedPage();
+            page.TaskDetails.MaxBackupFile = 1;
+            this.Run(page.SaveSettingsCommand);
+            var older = Path.Combine(this.folder, "Nightly_20200101_000000000.zip");
+            var otherName = Path.Combine(this.folder, "Nightly_Extra_20200102_000000000.zip");
+            File.WriteAllText(older, string.Empty);
+            File.WriteAllText(otherName, string.Empty);
+
+            var result = Completion.RunTool(this.container, new DBServiceToolExecutionPayload { Arguments = Path.Combine(this.paths.BackupConfigurationFolderPath, this.paths.BackupConfigurationFileName) });
+
+            Assert.True(result.Success);
+            Assert.False(File.Exists(older));
+            Assert.True(File.Exists(otherName));
+            Assert.Single(Directory.GetFiles(this.folder, "Nightly_2*.zip"));
+        }
+
+        [Fact]
         public void CreateBackupShowsTheReasonWhenTheToolCannotBeStarted()
         {
             // Beside the test host, the entry assembly here, there is no database service tool.

@@ -10,14 +10,29 @@ namespace RGAMBackupTool.Dialogs.Backup
     /// </summary>
     public interface IBackupEnvironmentViewModel : IViewModel
     {
+        /// <summary>
+        /// Raised when the view should empty its database password box.
+        /// </summary>
         event EventHandler ClearPasswordField;
 
+        /// <summary>
+        /// Raised when the view should fill its database password box from the task details.
+        /// </summary>
         event EventHandler UpdatePasswordField;
 
+        /// <summary>
+        /// Raised when the view should empty its network password box.
+        /// </summary>
         event EventHandler ClearNetworkPasswordField;
 
+        /// <summary>
+        /// Raised when the view should fill its network password box from the task details.
+        /// </summary>
         event EventHandler UpdateNetworkPasswordField;
 
+        /// <summary>
+        /// Gets the backup task that the page edits.
+        /// </summary>
         BackupTaskInformation TaskDetails { get; }
     }
 }

@@ -10,14 +10,29 @@ namespace RGAMBackupTool.Dialogs.Restore
     /// </summary>
     public interface IRestoreEnvironmentViewModel : IViewModel
     {
+        /// <summary>
+        /// Raised when the view should empty its database password box.
+        /// </summary>
         event EventHandler ClearDBPasswordField;
 
+        /// <summary>
+        /// Raised when the view should fill its database password box from the task details.
+        /// </summary>
         event EventHandler UpdateDBPasswordField;
 
+        /// <summary>
+        /// Raised when the view should empty its administrator password box.
+        /// </summary>
         event EventHandler ClearAdminPasswordField;
 
+        /// <summary>
+        /// Raised when the view should fill its administrator password box from the task details.
+        /// </summary>
         event EventHandler UpdateAdminPasswordField;
 
+        /// <summary>
+        /// Gets the restore task that the page edits.
+        /// </summary>
         RestoreTaskInformation TaskDetails { get; }
     }
 }

@@ -14,9 +14,18 @@ namespace RGAMBackupTool.ToolUtility.Services.Helper
     /// </summary>
     public class BackupConfigurationService : ServiceBase, IBackupConfigurationService
     {
+        #region fields
+
         private readonly IXmlHelperService _xmlHelperService;
         private readonly IPathResolver _pathResolver;
 
+        #endregion fields
+
+        #region constructor(s)
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="BackupConfigurationService" /> class.
+        /// </summary>
         public BackupConfigurationService(IEventAggregator eventAggregator, IQiagenLoggerFacade logger,
                                           IXmlHelperService xmlHelperService,
                                           IPathResolver pathResolver)
@@ -25,6 +34,10 @@ namespace RGAMBackupTool.ToolUtility.Services.Helper
             _xmlHelperService = xmlHelperService;
             _pathResolver = pathResolver;
         }
+
+        #endregion constructor(s)
+
+        #region public methods
 
         /// <summary>
         /// Writes the backup task, wrapped in its job configuration, over the configuration file.
@@ -48,9 +61,15 @@ namespace RGAMBackupTool.ToolUtility.Services.Helper
             return _xmlHelperService.DeserializeFromXmlFile<JobConfigurationDetails>(ConfigurationFilePath, false, false).BackupTask;
         }
 
+        #endregion public methods
+
+        #region private methods
+
         private string ConfigurationFilePath
         {
             get { return Path.Combine(_pathResolver.BackupConfigurationFolderPath, _pathResolver.BackupConfigurationFileName); }
         }
+
+        #endregion private methods
     }
 }

@@ -14,9 +14,18 @@ namespace RGAMBackupTool.ToolUtility.Services.Helper
     /// </summary>
     public class BackupHistoryService : ServiceBase, IBackupHistoryService
     {
+        #region fields
+
         private readonly IXmlHelperService _xmlHelperService;
         private readonly IPathResolver _pathResolver;
 
+        #endregion fields
+
+        #region constructor(s)
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="BackupHistoryService" /> class.
+        /// </summary>
         public BackupHistoryService(IEventAggregator eventAggregator, IQiagenLoggerFacade logger,
                                     IXmlHelperService xmlHelperService,
                                     IPathResolver pathResolver)
@@ -25,6 +34,10 @@ namespace RGAMBackupTool.ToolUtility.Services.Helper
             _xmlHelperService = xmlHelperService;
             _pathResolver = pathResolver;
         }
+
+        #endregion constructor(s)
+
+        #region public methods
 
         /// <summary>
         /// Writes the whole history over the history file.
@@ -48,9 +61,15 @@ namespace RGAMBackupTool.ToolUtility.Services.Helper
             return _xmlHelperService.DeserializeFromXmlFile<BackupHistory>(HistoryFilePath, false, false);
         }
 
+        #endregion public methods
+
+        #region private methods
+
         private string HistoryFilePath
         {
             get { return Path.Combine(_pathResolver.BackupHistoryFolderPath, _pathResolver.BackupHistoryFileName); }
         }
+
+        #endregion private methods
     }
 }

@@ -12,10 +12,19 @@ namespace RGAMBackupTool.ToolUtility.Services.Helper
     /// </summary>
     public class EncryptionHelperService : IEncryptionHelperService
     {
+        #region fields
+
         private const string KeyPassphrase = "RGAMBackupTool.ToolUtility.EncryptionHelperService";
         private static readonly byte[] KeySalt = Encoding.UTF8.GetBytes("RGAMBackupToolSalt");
         private static readonly byte[] Key = DeriveKey();
 
+        #endregion fields
+
+        #region public methods
+
+        /// <summary>
+        /// Encrypts the text with a fresh initialization vector and returns it as Base64.
+        /// </summary>
         public string EncryptData(string plainText)
         {
             using (var aes = CreateAes())
@@ -35,6 +44,9 @@ namespace RGAMBackupTool.ToolUtility.Services.Helper
             }
         }
 
+        /// <summary>
+        /// Decrypts Base64 cipher text written by <see cref="EncryptData" />.
+        /// </summary>
         public string DecryptData(string cipherText)
         {
             byte[] data = Convert.FromBase64String(cipherText);
@@ -51,6 +63,10 @@ namespace RGAMBackupTool.ToolUtility.Services.Helper
             }
         }
 
+        #endregion public methods
+
+        #region private methods
+
         private static Aes CreateAes()
         {
             var aes = Aes.Create();
@@ -65,5 +81,7 @@ namespace RGAMBackupTool.ToolUtility.Services.Helper
                 return keyBytes.GetBytes(32);
             }
         }
+
+        #endregion private methods
     }
 }
