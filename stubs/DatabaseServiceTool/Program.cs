@@ -32,7 +32,7 @@ namespace RGAMBackupTool.DatabaseServiceTool
     {
         private static readonly string[] RestoreSwitches = { "/mode", "/log", "/dbname", "/dbuser", "/dbpwd", "/adminuser", "/adminpwd", "/restorepath", "/silent" };
 
-        /// <summary>The date and time in the name of each backup file: "<backup name>_<date and time>.zip".</summary>
+        /// <summary>The date and time in the name of each backup file, after the backup name and an underscore.</summary>
         private const string BackupTimeFormat = "yyyyMMdd_HHmmssfff";
 
         private static IUnityContainer container;
