@@ -48,13 +48,13 @@ namespace RGAMBackupTool.ToolUtility.Messages
             var lenByteArray = this.ReadBytesAsynchronous(1);
             int len = lenByteArray[0] * 256;
 
+            lenByteArray = this.ReadBytesAsynchronous(1);
+            len += lenByteArray[0];
+
             if (len <= 0)
             {
                 throw new IOException(Resources.ErrorMessages.Notify_FailedToReceiveData);
             }
-
-            lenByteArray = this.ReadBytesAsynchronous(1);
-            len += lenByteArray[0];
 
             var inBuffer = this.ReadBytesAsynchronous(len);
             var inputString = _strEncoder.GetString(inBuffer);
@@ -68,18 +68,29 @@ namespace RGAMBackupTool.ToolUtility.Messages
         private byte[] ReadBytesAsynchronous(int numBytes)
         {
             var buffer = new byte[numBytes];
+            var bytesRead = 0;
 
             using (var readCompletedEvent = new AutoResetEvent(false))
             {
-                var result = _inputOutputStream.BeginRead(buffer, 0, numBytes, FireEventCompleted, readCompletedEvent);
-                readCompletedEvent.WaitOne();
-
-                if (!result.IsCompleted)
+                // A read may return fewer bytes than asked for, so it is repeated for the rest.
+                while (bytesRead < numBytes)
                 {
-                    throw new IOException(Resources.ErrorMessages.Notify_FailedToReceiveData);
-                }
+                    var result = _inputOutputStream.BeginRead(buffer, bytesRead, numBytes - bytesRead, FireEventCompleted, readCompletedEvent);
+                    readCompletedEvent.WaitOne();
 
-                _inputOutputStream.EndRead(result);
+                    if (!result.IsCompleted)
+                    {
+                        throw new IOException(Resources.ErrorMessages.Notify_FailedToReceiveData);
+                    }
+
+                    var count = _inputOutputStream.EndRead(result);
+                    if (count == 0)
+                    {
+                        throw new IOException(Resources.ErrorMessages.Notify_FailedToReceiveData);
+                    }
+
+                    bytesRead += count;
+                }
             }
 
             return buffer;
@@ -154,12 +165,14 @@ namespace RGAMBackupTool.ToolUtility.Messages
             {
                 var result = _inputOutputStream.BeginWrite(buffer, 0, numBytes, FireEventCompleted, writeCompletedEvent);
                 bool timeout = timeOutInSeconds > 0 ? writeCompletedEvent.WaitOne(timeOutInSeconds * 1000) : writeCompletedEvent.WaitOne();
-                _inputOutputStream.EndWrite(result);
 
+                // EndWrite waits for the write to finish, so a write that timed out is not ended.
                 if (!timeout)
                 {
                     throw new TimeoutException(Resources.ErrorMessages.Notify_TimeoutForWriteOperation);
                 }
+
+                _inputOutputStream.EndWrite(result);
 
                 if (!result.IsCompleted)
                 {

@@ -144,12 +144,15 @@ namespace RGAMBackupTool.Tests.Program
             page.TaskDetails.BackupLocationDomain = "LAB";
             page.TaskDetails.BackupLocationUser = "backup";
             page.TaskDetails.BackupLocationPassword = "secret";
+            var changed = new System.Collections.Generic.List<string>();
+            page.TaskDetails.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
 
             this.Run(page.TestCommand);
 
             // UNC shares need Windows (mpr.dll); elsewhere the connection's own error comes back.
             Assert.StartsWith("The network path could not be used: ", this.dialogs.Errors.Single());
             Assert.False(page.TaskDetails.IsNetworkPathTested);
+            Assert.Contains("IsNetworkPathConnectionValid", changed);
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Microsoft.Practices.Composite.Regions;
+using Qiagen.ApplicationFramework.Foundation.Utility.Wrappers;
 using Qiagen.ApplicationFramework.Presentation.Regions;
 using RGAMBackupTool.Converter;
 using RGAMBackupTool.DataTypes;
@@ -105,6 +106,45 @@ namespace RGAMBackupTool.Tests.Program
             var row = Assert.Single(page.BackupHistoryDetails);
             Assert.Equal("Backup Nightly_1.zip", row.JobName);
             Assert.Equal(StatusIcon.BackupJobSuccessFileExist, row.JobIcon);
+        }
+
+        /// <summary>The UI thread's dispatcher, holding the file check after each change it makes until the test lets it go on.</summary>
+        private sealed class HoldingDispatcher : IDispatcher
+        {
+            public readonly SemaphoreSlim Held = new SemaphoreSlim(0);
+            public readonly SemaphoreSlim Go = new SemaphoreSlim(0);
+            public volatile bool Holding = true;
+
+            public void Invoke(Action action)
+            {
+                action();
+                if (this.Holding)
+                {
+                    this.Held.Release();
+                    this.Go.Wait();
+                }
+            }
+        }
+
+        [Fact]
+        public void AFilterAppliedDuringTheLastFileCheckIsCheckedToo()
+        {
+            var dispatcher = new HoldingDispatcher();
+            this.container.RegisterInstance<IDispatcher>(dispatcher);
+            var page = this.OpenPage();
+            while (dispatcher.Held.Wait(TimeSpan.FromSeconds(10)) && page.BackupHistoryDetails.Any(d => d.JobIcon == StatusIcon.CheckingIfFileExist))
+            {
+                dispatcher.Go.Release();
+            }
+
+            page.StartDate = this.today.AddDays(-1);
+            page.EndDate = this.today.AddDays(-1);
+            page.ApplyFilterCommand.Execute(null);
+            dispatcher.Holding = false;
+            dispatcher.Go.Release();
+            WaitForFileCheck(page);
+
+            Assert.Equal(StatusIcon.BackupJobSuccessFileExist, Assert.Single(page.BackupHistoryDetails).JobIcon);
         }
 
         [Fact]

@@ -87,6 +87,12 @@ namespace RGAMBackupTool.Tests.Program
             Assert.Contains("Enter the database server instance.", messages());
             Assert.Contains("Enter the RGAM administrator.", messages());
 
+            // Details that no page has filled yet: no source, then no instance and no user name.
+            var details = new RGAMBackupTool.ObjectModel.RestoreTaskInformation();
+            Assert.Contains("Select the database to restore.", validator.Validate(details).Select(r => r.Message));
+            details.RestoreSource = Labels.Backup_CustomDatabaseTxt;
+            Assert.Contains("Enter the user name.", validator.Validate(details).Select(r => r.Message));
+
             page.TaskDetails.DBInstanceName = SqlServer.Instance;
             page.TaskDetails.DBUserName = SqlServer.AdminUser;
             page.TaskDetails.DBPassword = SqlServer.AdminPassword;

@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Threading.Tasks;
 using log4net;
 using log4net.Appender;
 using log4net.Config;
@@ -81,6 +83,49 @@ namespace RGAMBackupTool.Tests.ToolUtility
             {
                 Assert.Throws<IOException>(() => new PipeStreamString(empty, logHelper).ReadObject<SystemTrayNotificationMessage>());
             }
+        }
+
+        /// <summary>A pipe that hands a reader at most 100 bytes at a time and whose reader takes nothing for five seconds.</summary>
+        private sealed class SlowPipe : MemoryStream
+        {
+            public SlowPipe(byte[] data) : base(data)
+            {
+            }
+
+            public override int Read(byte[] buffer, int offset, int count)
+            {
+                return base.Read(buffer, offset, Math.Min(count, 100));
+            }
+
+            public override IAsyncResult BeginWrite(byte[] buffer, int offset, int count, AsyncCallback callback, object state)
+            {
+                return Task.Delay(5000);
+            }
+
+            public override void EndWrite(IAsyncResult asyncResult)
+            {
+                ((Task)asyncResult).Wait();
+            }
+        }
+
+        [Fact]
+        public void PipeStringReadsAMessageArrivingInPiecesAndGivesUpAWriteAtItsTimeout()
+        {
+            var logHelper = this.container.Resolve<ILogHelperService>();
+            var message = new SystemTrayNotificationMessage("localhost", ToolJobStatus.RunFailed, "disk full", DatabaseToolServiceMode.Backup);
+            byte[] written;
+            using (var stream = new MemoryStream())
+            {
+                new PipeStreamString(stream, logHelper).WriteObject(message);
+                written = stream.ToArray();
+            }
+
+            var pipe = new PipeStreamString(new SlowPipe(written), logHelper);
+            Assert.Equal("disk full", pipe.ReadObject<SystemTrayNotificationMessage>().FailedReason);
+
+            var watch = Stopwatch.StartNew();
+            Assert.Equal(-1, pipe.WriteObject(message, 1));
+            Assert.True(watch.Elapsed < TimeSpan.FromSeconds(4), watch.Elapsed.ToString());
         }
 
         [Fact]

@@ -162,7 +162,7 @@ namespace RGAMBackupTool.ToolUtility.Services.Helper
                                                                                                                 sQuery,
                                                                                                                 sEscapedUsername);
 
-                    using (MemoryStream queryStream = new MemoryStream(Encoding.ASCII.GetBytes(sFinalQuery)))
+                    using (MemoryStream queryStream = new MemoryStream(Encoding.UTF8.GetBytes(sFinalQuery)))
                     {
                         // create query
                         DataSet dsResult = ExecuteQueriesWithResult(queryStream, sMembershipConnection);

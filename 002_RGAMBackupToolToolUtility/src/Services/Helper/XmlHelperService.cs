@@ -257,12 +257,14 @@ namespace RGAMBackupTool.ToolUtility.Services.Helper
             // current security settings.
             DirectorySecurity dSecurity = dInfo.GetAccessControl();
             
-            // Add the FileSystemAccessRule to the security settings. 
+            // Add the FileSystemAccessRule to the security settings: signed-in users may read,
+            // write and delete the files that the tool and the program share, but may not change
+            // their permissions or take them over.
             dSecurity.AddAccessRule(
                 new FileSystemAccessRule(
                     new SecurityIdentifier(
-                        WellKnownSidType.WorldSid, null),
-                    FileSystemRights.FullControl,
+                        WellKnownSidType.AuthenticatedUserSid, null),
+                    FileSystemRights.Modify,
                     InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit,
                     PropagationFlags.NoPropagateInherit,
                     AccessControlType.Allow));
