@@ -63,9 +63,8 @@ namespace RGAMBackupTool
             // current startup work on the UI thread has finished.
             this.Shell.Dispatcher.BeginInvoke(new System.Action(() =>
             {
-                // The TimeSpan(long) constructor counts ticks, so 500 here is 500 ticks (0.05 ms),
-                // not 500 milliseconds, and the fade is effectively instant.
-                splash.Close(new System.TimeSpan(500));
+                // The splash fades out over half a second.
+                splash.Close(System.TimeSpan.FromMilliseconds(500));
                 Application.Current.MainWindow.Show();
             }));
         }

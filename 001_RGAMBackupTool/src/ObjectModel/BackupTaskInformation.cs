@@ -133,10 +133,9 @@ namespace RGAMBackupTool.ObjectModel
         /// </summary>
         public bool IsCustomServer
         {
-            // Throws while BackupSource is still null, because the setter ignores null and the
-            // constructor leaves the field unset. Bindings must not read this before a source is
-            // chosen.
-            get { return this.backupSource.Equals(Resources.Labels.Backup_CustomDatabaseTxt); }
+            // False while no source has been chosen: the setter ignores null and the constructor
+            // leaves the field unset.
+            get { return string.Equals(this.backupSource, Resources.Labels.Backup_CustomDatabaseTxt); }
         }
 
         /// <summary>
@@ -456,9 +455,7 @@ namespace RGAMBackupTool.ObjectModel
                 if (this.isLocationPathConnectionValid != value)
                 {
                     this.isLocationPathConnectionValid = value;
-                    // Raises only IsActivateBackupNetworkSettings and not this property's own
-                    // name, so bindings to IsNetworkPathConnectionValid are refreshed only through
-                    // that notification.
+                    OnPropertyChanged("IsNetworkPathConnectionValid");
                     OnPropertyChanged("IsActivateBackupNetworkSettings");
                 }
             }
@@ -563,11 +560,10 @@ namespace RGAMBackupTool.ObjectModel
         {
             get
             {
-                // A drive matches when its root name starts with the whole path, so "C" or "C:\"
-                // match drive "C:\", while a longer path such as "C:\Backups" matches no drive
-                // root and yields false. A null path makes StartsWith throw, so this must only be
-                // read after PathLocation is set.
-                var mappedDrive = DriveInfo.GetDrives().FirstOrDefault(i => i.Name.StartsWith(this.locationPath, StringComparison.OrdinalIgnoreCase));
+                // A drive matches when the path starts with its root name, so "C:\" and
+                // "C:\Backups" match drive "C:\", while an empty path matches no drive. A null path
+                // makes StartsWith throw, so this must only be read after PathLocation is set.
+                var mappedDrive = DriveInfo.GetDrives().FirstOrDefault(i => this.locationPath.StartsWith(i.Name, StringComparison.OrdinalIgnoreCase));
 
                 if (mappedDrive == null)
                 {

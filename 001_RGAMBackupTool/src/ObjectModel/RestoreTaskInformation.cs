@@ -106,9 +106,8 @@ namespace RGAMBackupTool.ObjectModel
         /// <value>TRUE if the selected restore source is Custom server</value>
         public bool IsCustomServer
         {
-            // Throws NullReferenceException while no source has been selected, because
-            // _restoreSource starts null.
-            get { return _restoreSource.Equals(RGAMBackupTool.Resources.Labels.Backup_CustomDatabaseTxt); }
+            // False while no source has been selected, because _restoreSource starts null.
+            get { return string.Equals(_restoreSource, RGAMBackupTool.Resources.Labels.Backup_CustomDatabaseTxt); }
         }
 
         /// <summary>
@@ -200,8 +199,7 @@ namespace RGAMBackupTool.ObjectModel
                 if (_isDBPasswordValid != value)
                 {
                     _isDBPasswordValid = value;
-                    // Raises CanBeCreated, a property not declared in this class, rather than this
-                    // property's own name.
+                    OnPropertyChanged("IsDBPasswordValid");
                     OnPropertyChanged("CanBeCreated");
                 }
             }
@@ -267,8 +265,7 @@ namespace RGAMBackupTool.ObjectModel
                 if (_isAdminPasswordValid != value)
                 {
                     _isAdminPasswordValid = value;
-                    // Notifies CanBeCreated only; bindings to IsAdminPasswordValid itself are not
-                    // refreshed.
+                    OnPropertyChanged("IsAdminPasswordValid");
                     OnPropertyChanged("CanBeCreated");
                 }
             }
@@ -303,6 +300,7 @@ namespace RGAMBackupTool.ObjectModel
                 if (_isConnectionCheckSuccessful != value)
                 {
                     _isConnectionCheckSuccessful = value;
+                    OnPropertyChanged("IsConnectionCheckSuccessful");
                     // IsValidInput is only notified here, its stored value is not recomputed by
                     // this class.
                     OnPropertyChanged("IsValidInput");

@@ -73,7 +73,10 @@ namespace RGAMBackupTool.Services
 						TestConnection(backupDetails.TaskInformation);
 						break;
 					case CommandMode.TestNetworkPath:
-						TestNetworkPath(backupDetails.TaskInformation);
+						if (TestNetworkPath(backupDetails.TaskInformation))
+						{
+							SendCompletedEvent(new BackupProcessCompletedArgs(null, ShouldStop(), Handle, true));
+						}
 						break;
 					case CommandMode.SaveSettings:
 						SaveSettings(backupDetails.TaskInformation);
@@ -142,8 +145,8 @@ namespace RGAMBackupTool.Services
 				try
 				{
 					// The helper holds the network connection open with the given credentials only
-					// for the duration of the writable check; it is disposed before success is
-					// reported.
+					// for the duration of the writable check; it is disposed before the caller
+					// reports success.
 					using (new NetworkConnectionHelper(taskInformation.PathLocation, new NetworkCredential(taskInformation.BackupLocationUser, taskInformation.BackupLocationPassword, taskInformation.BackupLocationDomain)))
 					{
 						// Test-Path checks write permissions on network path
@@ -153,7 +156,6 @@ namespace RGAMBackupTool.Services
 							return false;
 						}
 					}
-					SendCompletedEvent(new BackupProcessCompletedArgs(null, ShouldStop(), Handle, true));
 					return true;
 				}
 				catch (Win32Exception win32Ex)

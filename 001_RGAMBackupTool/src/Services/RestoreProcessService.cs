@@ -166,12 +166,13 @@ namespace RGAMBackupTool.Services
             }
 
             /// <summary>
-            /// The original exception is not passed on: the args carry a new empty QiagenException
-            /// and a stop flag of false.
+            /// The args carry the original exception, with its message in the test-connection error
+            /// message, and a stop flag of false.
             /// </summary>
             protected override RestoreProcessCompletedArgs CreateExceptionArguments(Exception ex)
             {
-                return new RestoreProcessCompletedArgs(new QiagenException(), false, this.Handle, false);
+                QiagenMessage message = new QiagenMessage(MessageKeys.Backup_TestConnection_ErrorMessage, ex.Message);
+                return new RestoreProcessCompletedArgs(new QiagenException(message, ex), false, this.Handle, false);
             }
 
             #endregion

@@ -170,8 +170,9 @@ namespace RGAMBackupTool.Dialogs.BackupHistory
                     this.worker.RunWorkerAsync();
                 }
             }
-            catch (DatabaseServiceToolException)
+            catch (DatabaseServiceToolException ex)
             {
+                this.Container.Resolve<IErrorDialogViewModel>().ShowError(ex.MessageWrapper, RGAMBackupTool.Resources.Labels.Error);
             }
         }
 
@@ -323,7 +324,14 @@ namespace RGAMBackupTool.Dialogs.BackupHistory
             // Restarts the scan only after a cancel that ended without error while rows remain.
             // Apply Filter cancels a busy worker instead of starting a second run, because
             // RunWorkerAsync throws while IsBusy. The worker then runs again here over the newly
-            // filtered rows.
+            // filtered rows. An error of the file check, such as an unreadable configuration, is
+            // shown.
+            var error = e.Error as DatabaseServiceToolException;
+            if (error != null)
+            {
+                this.Container.Resolve<IErrorDialogViewModel>().ShowError(error.MessageWrapper, RGAMBackupTool.Resources.Labels.Error);
+            }
+
             if (e.Cancelled != true || e.Error != null || this.BackupHistoryDetails.Count <= 0)
             {
                 return;
@@ -387,11 +395,13 @@ namespace RGAMBackupTool.Dialogs.BackupHistory
         /// <param name="e">arguments the sender object</param>
         private void UpdateIcon(DoWorkEventArgs e)
         {
-            // Snapshots the matching rows with ToList so the loop does not enumerate the bound
-            // collection while it changes. Only rows still marked CheckingIfFileExist are checked,
-            // so a restart after cancel skips rows already resolved.
-            var items =
-                this.BackupHistoryDetails.Where(p => p.JobIcon == StatusIcon.CheckingIfFileExist).ToList();
+            // Snapshots the matching rows with ToList on the UI thread, where Apply Filter refills
+            // the bound collection, so the loop does not enumerate it while it changes. Only rows
+            // still marked CheckingIfFileExist are checked, so a restart after cancel skips rows
+            // already resolved.
+            List<BackupDetails> items = null;
+            this.dispatcher.Invoke(
+                () => items = this.BackupHistoryDetails.Where(p => p.JobIcon == StatusIcon.CheckingIfFileExist).ToList());
 
             foreach (var item in items)
             {
@@ -430,6 +440,12 @@ namespace RGAMBackupTool.Dialogs.BackupHistory
                                     RGAMBackupTool.Resources.Labels.BackupHistory_Suceess_FileNotExist);
                             });
                 }
+            }
+
+            // A cancel that came during the last file test restarts the check as well.
+            if (this.worker.CancellationPending)
+            {
+                e.Cancel = true;
             }
         }
 

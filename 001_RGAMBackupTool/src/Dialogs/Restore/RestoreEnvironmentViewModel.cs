@@ -493,7 +493,7 @@ namespace RGAMBackupTool.Dialogs.Restore
 
                 if (selectedPath.EndsWith("\\", StringComparison.OrdinalIgnoreCase))
                 {
-                    selectedPath = selectedPath.Replace("\\", string.Empty);
+                    selectedPath = selectedPath.TrimEnd('\\');
                 }
             }
 

@@ -158,11 +158,9 @@ namespace RGAMBackupTool.Services.Helper
                                                            validator: null));
                 }
 
-                // The default express instance needs no user name or password. If DBInstanceName
-                // is null this call throws, even though a missing instance was reported just
-                // above.
+                // The default express instance needs no user name or password.
                 if (string.IsNullOrEmpty(taskInformation.DBUserName) &&
-                    (!taskInformation.DBInstanceName.Equals(Labels.SQLEXPRESS_Instance, StringComparison.OrdinalIgnoreCase)))
+                    (!string.Equals(taskInformation.DBInstanceName, Labels.SQLEXPRESS_Instance, StringComparison.OrdinalIgnoreCase)))
                 {
                     results.AddResult(new ValidationResult(message: new QiagenMessage(MessageKeys.Backup_EnterDBUserName),
                                                            target: taskInformation,
@@ -172,7 +170,7 @@ namespace RGAMBackupTool.Services.Helper
                 }
 
                 if (string.IsNullOrEmpty(taskInformation.DBPassword) &&
-                    (!taskInformation.DBInstanceName.Equals(Labels.SQLEXPRESS_Instance, StringComparison.OrdinalIgnoreCase)))
+                    (!string.Equals(taskInformation.DBInstanceName, Labels.SQLEXPRESS_Instance, StringComparison.OrdinalIgnoreCase)))
                 {
                     // The password flags are set next to each result, so the view can mark the
                     // field even where the message is shared.
@@ -240,7 +238,7 @@ namespace RGAMBackupTool.Services.Helper
 
                     // Password and user name are left unflagged for the express instance, in line
                     // with the field checks above.
-                    if (!taskInformation.DBInstanceName.Equals(Labels.SQLEXPRESS_Instance, StringComparison.OrdinalIgnoreCase))
+                    if (!string.Equals(taskInformation.DBInstanceName, Labels.SQLEXPRESS_Instance, StringComparison.OrdinalIgnoreCase))
                     {
                         results.AddResult(new ValidationResult(message: new QiagenMessage(MessageKeys.Backup_ConnectionProperties), target: taskInformation,
                                                                key: Constants.PROPERTY_NAME_DBUSERNAME, tag: string.Empty, validator: null));
