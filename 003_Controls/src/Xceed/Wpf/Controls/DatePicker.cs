@@ -592,6 +592,8 @@ namespace Xceed.Wpf.Controls
       ( (INotifyPropertyChanged)this.CalendarItems ).PropertyChanged += new PropertyChangedEventHandler( CalendarDatePicker_PropertyChanged );
 
       // Initialize the display to the current month.
+      this.DisplayedYear = DateTime.Now.Year;
+      this.DisplayedMonth = DateTime.Now.Month;
       DisplayedMonthChanged( this, new DependencyPropertyChangedEventArgs() );
 
       this.Loaded += this.DatePicker_Loaded;

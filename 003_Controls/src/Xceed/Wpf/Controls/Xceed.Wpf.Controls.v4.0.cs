@@ -144,6 +144,11 @@ namespace Xceed.Wpf.Controls
                         }
                     }
                 }
+                if (separator == InternalDateComponent.Unknown)
+                {
+                    // Any other character of the pattern is passed over.
+                    _format_str = _format_str.Substring(1);
+                }
             }
             return separator;
         }
@@ -290,6 +295,11 @@ namespace Xceed.Wpf.Controls
             {
                 InternalDateComponent component = GetNextDateComponent(ref format);
                 UIElement element = this.GetNextElement(component, list);
+                if ((element == null) && (format.Length == 0))
+                {
+                    // The pattern is used up and no child is left for it.
+                    break;
+                }
                 if (element != null)
                 {
                     SetIsLastDateComponent(element, false);
